@@ -198,7 +198,7 @@ namespace Vektor201
             cbAlgoritmFire.Items.Clear();
             foreach (PriborObj.enAlgoritmFire item in Enum.GetValues(typeof(PriborObj.enAlgoritmFire)).OfType<PriborObj.enAlgoritmFire>().ToList())
             {
-                int ind = cbAlgoritmFire.Items.Add(new NV<PriborObj.enAlgoritmFire>(Extended.GetDescription(item), item));
+                int ind = cbAlgoritmFire.Items.Add(new NV<PriborObj.enAlgoritmFire>(Extended.GetDescription(item), item, 0));
                 if (item == StaticData.Pribor.AlgoritmFire)
                 {
                     cbAlgoritmFire.SelectedIndex = ind;
@@ -285,7 +285,7 @@ namespace Vektor201
                 StaticData.Pribor.GetBytes(null);
                 foreach (BlockSetting blockSett in StaticData.Pribor.ListBlocksSetting)
                 {
-                    if (blockSett.TypeBlock != EnTypeBlock.None)
+                    if (blockSett.TypeBlock != BlockSetting.EnTypeBlock.None)
                     {
                         byte[] tempData = StaticData.Pribor.GetArrayByteBlock(blockSett.TypeBlock);
                         for (int i = blockSett.AddressLeft; i <= blockSett.AddressRight; i++)
@@ -584,13 +584,13 @@ namespace Vektor201
                 List<UsItemDeviceList> listItem = usDeviceList1.GetVisibleItems();
                 if (contentBlockDevice.typeClickButton == MyControls.ContentBlock.enTypeAction.Move)
                 {
-                    if (listItem.Any(x => x.CurrentDevice.Type >= Device.EnTypeDevice.Siren && x.CurrentDevice.Type <= Device.EnTypeDevice.SpeakerAdr) && item.CurrentZone.Number != StaticData.ZoneNotificationNumber)
+                    if (listItem.Any(x => x.CurrentDevice.Type >= Device.EnTypeDevice.O_SZ && x.CurrentDevice.Type <= (Device.EnTypeDevice)129) && item.CurrentZone.Number != StaticData.ZoneNotificationNumber)
                     {
                         addMessage = "NotifNeedNotif2";
                         this.BeginInvoke(new Action(() => InvokeAddDeviceMessage()));
                         return;
                     }
-                    if (listItem.Any(x => x.CurrentDevice.Type < Device.EnTypeDevice.Siren || x.CurrentDevice.Type > Device.EnTypeDevice.SpeakerAdr) && item.CurrentZone.Number == StaticData.ZoneNotificationNumber)
+                    if (listItem.Any(x => x.CurrentDevice.Type < Device.EnTypeDevice.O_SZ || x.CurrentDevice.Type > (Device.EnTypeDevice)129) && item.CurrentZone.Number == StaticData.ZoneNotificationNumber)
                     {                        
                         addMessage = "NotifNeedNotif";
                         this.BeginInvoke(new Action(() => InvokeAddDeviceMessage()));

@@ -7,15 +7,9 @@ using UsbLibrary;
 using System.Threading;
 using UsbObjectHid;
 using Vektor201.MyControls;
-using Vektor201.MyControls.ConfigList;
 using Vektor201.MyControls.DeviceList;
-using Vektor201.MyControls.DopBlocksList;
 using Vektor201.MyControls.KeyList;
-using Vektor201.MyControls.ZonesList;
 using System.Diagnostics;
-using Vektor201.Contollers;
-using Vektor201.Dialogs;
-using Vektor201.Classes;
 using static Vektor201.StaticText;
 
 namespace Vektor201

@@ -1,5 +1,40 @@
+using System.ComponentModel;
+
 namespace Vektor201
 {
+    /// <summary>
+    /// Пункты меню (описание - текст пункта)
+    /// </summary>
+    public enum EnTypeItemsMenu
+    {
+        [Description("Считать конфигурацию")] ReadConfig,
+        [Description("Записать конфигурацию")] WriteConfig,
+        [Description("Загрузить конфигурацию из файла")] LoadConfig,
+        [Description("Сохранить конфигурацию в файл")] SaveConfig,
+        [Description("Установить время компьютера")] SetDateTime,
+        [Description("Журнал событий")] Journal,
+        [Description("Состояние")] State,
+        [Description("Прошивка прибора")] WriteSoft
+    }
+
+    /// <summary>
+    /// Открыть / закрыть
+    /// </summary>
+    public enum EnOpenClose
+    {
+        Open,
+        Close
+    }
+
+    /// <summary>
+    /// Источник конфигурации
+    /// </summary>
+    public enum enSourceConfig
+    {
+        File,
+        Pribor
+    }
+
     public class ItemForMenu
     {
         public string NameItem { get; set; }

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace LibrarySYRETIA.Classes
 {
-    public class ArrayOperation
+    public static class ArrayOperation
     {
         /// <summary>
         /// Заполняет массив byte переданным значением
@@ -61,7 +61,7 @@ namespace LibrarySYRETIA.Classes
         /// <summary>
         /// Конвертирует массив байт в Ascii строку
         /// </summary>
-        public static string AsciiArrayToString(byte[] ascii)
+        public static string AsciiArrayToString(this byte[] ascii)
         {
             string text = "";
             for (int i = 0; i < ascii.Length; i++)
@@ -97,7 +97,7 @@ namespace LibrarySYRETIA.Classes
         /// <summary>
         /// Конвертирует строку в массив байт
         /// </summary>
-        public static byte[] ToAsciiArray(string str)
+        public static byte[] ToAsciiArray(this string str)
         {
             if (str == null) str = "";
             byte[] arr = new System.Text.ASCIIEncoding().GetBytes(str);

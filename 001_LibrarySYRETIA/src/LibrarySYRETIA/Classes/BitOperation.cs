@@ -24,7 +24,7 @@ namespace LibrarySYRETIA.Classes
         /// <param name="shiftCountBit">Количество смещаемых бит</param>
         /// <param name="mask">Маска за количество бит</param>
         /// <returns>Значение со смещением и примененой маской</returns>
-        public static int GetValueFromByte(int b, int shiftCountBit, int mask)
+        public static int GetValueFromByte(int b, int shiftCountBit, int mask = 1)
         {
             int t = (b >> shiftCountBit) & mask;
             return t;

@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using DrataDex400.UserControls;
+using JournalBlock = DrataDex400.UserControls.Journal.JournalBlock;
 using DrataDex400.UserControls.Journal;
 
 using LibrarySYRETIA.Classes;

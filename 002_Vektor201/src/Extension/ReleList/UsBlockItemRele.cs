@@ -1,4 +1,4 @@
-using StaticData;
+using static Vektor201.StaticData;
 using System;
 using System.Collections.Generic;
 using System.Data;

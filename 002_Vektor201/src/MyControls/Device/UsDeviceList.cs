@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using LibrarySYRETIA.Classes;
 
-namespace Sytatia.MyControls.DeviceList
+namespace Vektor201.MyControls.DeviceList
 {
     public partial class UsDeviceList : UserControl
     {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace Sytatia.MyControls.KeyList
+namespace Vektor201.MyControls.KeyList
 {
     public partial class UsKeyList : UserControl
     {

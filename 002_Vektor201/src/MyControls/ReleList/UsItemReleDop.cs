@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using LibrarySYRETIA.Classes;
-using LibrarySYRETIA.Classes.ExtensionClassis;
+using static LibrarySYRETIA.Classes.ExtensionClassis;
 
 namespace Vektor201.MyControls.ReleList
 {

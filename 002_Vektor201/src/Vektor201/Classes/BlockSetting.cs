@@ -6,6 +6,8 @@ namespace Vektor201
     {
         public enum EnTypeBlock
         {
+            [Description("Нет")]
+            None = -1,
             [Description("Старт программирования")]
             StartProgramming = -2,
             [Description("Время прибора")]

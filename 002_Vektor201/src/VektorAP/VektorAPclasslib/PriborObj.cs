@@ -5,9 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using ConvertersLibrary;
-using MBCproject;
-using Vektor201Library;
 #endregion
 
 namespace Vektor201

@@ -1,4 +1,3 @@
-using LibrarySYRETIA.Classes.Util.AddFormBase;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

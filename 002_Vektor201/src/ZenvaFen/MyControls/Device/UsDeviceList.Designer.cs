@@ -1,4 +1,4 @@
-namespace Sytatia.MyControls.DeviceList
+namespace Vektor201.MyControls.DeviceList
 {
     partial class UsDeviceList
     {

@@ -1,4 +1,4 @@
-namespace Sytatia.MyControls.KeyList
+namespace Vektor201.MyControls.KeyList
 {
     partial class UsKeyList
     {
