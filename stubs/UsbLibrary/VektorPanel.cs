@@ -140,6 +140,17 @@ namespace UsbLibrary
         }
 
         /// <summary>
+        /// Записать блок настроек, как его пишет программа
+        /// </summary>
+        public void SetBlock(int address, byte[] data)
+        {
+            byte[] buf = new byte[SizeBlock + 2];
+            Array.Copy(BitConverter.GetBytes((ushort)address), buf, 2);
+            Array.Copy(data, 0, buf, 2, Math.Min(data.Length, SizeBlock));
+            Execute(Packet(ParamSet, buf));
+        }
+
+        /// <summary>
         /// Байты прошивки, записанные после стирания
         /// </summary>
         public int FirmwareLength

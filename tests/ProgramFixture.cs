@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using LibrarySYRETIA.Classes;
+using UsbLibrary;
+using Xunit;
+
+namespace Vektor201.Tests
+{
+    /// <summary>
+    /// Программа, запущенная как Program.Main (журнал, Form1 в своем потоке), с имитатором прибора.
+    /// Окна сообщений закрываются первой кнопкой, их тексты собираются в Messages;
+    /// в диалог выбора файла вписывается FileName.
+    /// </summary>
+    public sealed class ProgramFixture : IDisposable
+    {
+        public Form1 Form { get; private set; }
+        public VektorPanel Panel { get; }
+        public readonly List<string> Messages = new List<string>();
+        public string FileName;
+        readonly Thread ui;
+
+        public ProgramFixture()
+        {
+            if (!WriteLog.IsOpenFile) WriteLog.CreateStream(Path.GetTempFileName());
+            Panel = VektorPanel.AttachNew();
+            var shown = new ManualResetEvent(false);
+            ui = new Thread(() =>
+            {
+                Form = new Form1();
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) => AnswerDialogs();
+                timer.Start();
+                Form.Shown += (s, e) => shown.Set();
+                Application.Run(Form);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(shown.WaitOne(60000), "окно не открылось");
+            WaitFor(() => StaticData.isReadConfig && Get<Button>(Form, "btWrite").Enabled, 120);
+        }
+
+        void AnswerDialogs()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                switch (form.GetType().Name)
+                {
+                    case "MessageBoxForm":
+                        lock (Messages) Messages.Add((string)Get<object>(form, "msgbox_text"));
+                        form.Controls.OfType<Button>().First().PerformClick();
+                        break;
+                    case "DialogForm":
+                        form.Controls.OfType<ComboBox>().First(x => x.GetType() == typeof(ComboBox) && x.DropDownStyle == ComboBoxStyle.DropDown).Text = FileName;
+                        form.Controls.OfType<Button>().First(x => x.Text == "Save" || x.Text == "Open").PerformClick();
+                        break;
+                }
+            }
+        }
+
+        public static T Get<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (field != null) return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        public static void Call(object owner, string name, params object[] args)
+        {
+            owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// Выполнить в потоке окна
+        /// </summary>
+        public T Do<T>(Func<T> action) => (T)Form.Invoke(action);
+        public void Do(Action action) => Form.Invoke(action);
+
+        /// <summary>
+        /// Начать в потоке окна (для действий, открывающих модальные окна)
+        /// </summary>
+        public void Start(Action action) => Form.BeginInvoke(action);
+
+        public void Click(string button) => Do(() => Get<Button>(Form, button).PerformClick());
+
+        public void WaitFor(Func<bool> condition, int seconds = 60)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!Do(condition))
+            {
+                Assert.True(DateTime.Now < end, "не дождались");
+                Thread.Sleep(100);
+            }
+        }
+
+        public TForm WaitForm<TForm>() where TForm : Form
+        {
+            TForm form = null;
+            WaitFor(() => (form = Application.OpenForms.OfType<TForm>().FirstOrDefault(x => x.Visible)) != null);
+            return form;
+        }
+
+        public string LastMessage()
+        {
+            lock (Messages) return Messages.LastOrDefault();
+        }
+
+        /// <summary>
+        /// Дождаться, пока прибор отработает очередь пакетов
+        /// </summary>
+        public void WaitQueue(int seconds = 120)
+        {
+            WaitFor(() => !Get<ProgressBar>(Form, "progressBar1").Visible && StaticData.usbObject.CountPacketToList() <= 2, seconds);
+        }
+
+        public void Dispose()
+        {
+            Thread usb = Get<Thread>(Form, "threadFind");
+            Start(() => Form.Close());
+            Assert.True(ui.Join(30000), "программа не закрылась");
+            Assert.Contains("Вы действительно хотите закрыть программу?", Messages);
+            Assert.False(usb.IsAlive);
+            // окно закрыто: связь программы с прибором больше не нужна
+            try { StaticData.usbObject.Device_OnDisConnected(null, EventArgs.Empty); }
+            catch (InvalidOperationException) { }
+        }
+    }
+
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<ProgramFixture>
+    {
+    }
+}
