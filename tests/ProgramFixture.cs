@@ -27,6 +27,7 @@ namespace Vektor201.Tests
         public ProgramFixture()
         {
             if (!WriteLog.IsOpenFile) WriteLog.CreateStream(Path.GetTempFileName());
+            WriteLog.IsLogging = Environment.GetEnvironmentVariable("VEKTOR_LOG") == "1";
             Panel = VektorPanel.AttachNew();
             var shown = new ManualResetEvent(false);
             ui = new Thread(() =>
@@ -49,6 +50,7 @@ namespace Vektor201.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
+                if (WriteLog.IsLogging) Console.WriteLine("form " + form.GetType().Name + " " + form.Visible);
                 switch (form.GetType().Name)
                 {
                     case "MessageBoxForm":

@@ -105,6 +105,7 @@ namespace UsbLibrary
         int lastRecord = 0;
         readonly List<byte[]> firmware = new List<byte[]>();
         byte[] touch = null;
+        bool programming = false;
         long clock;
         readonly Stopwatch clockRun = Stopwatch.StartNew();
         readonly BlockingCollection<byte[]> inbox = new BlockingCollection<byte[]>();
@@ -218,6 +219,15 @@ namespace UsbLibrary
             byte[] block = GetBlock(150 + number);
             return block[5] == 0 ? null : block;
         }
+
+        /// <summary>
+        /// Отключение прибора снимает режим программирования
+        /// </summary>
+        public override void Unplug()
+        {
+            programming = false;
+            base.Unplug();
+        }
         #endregion
 
         #region Обмен
@@ -297,6 +307,7 @@ namespace UsbLibrary
                         return code == null ? Packet(Error) : Packet(CodeSet, code);
                     }
                 case FlashRestart:
+                    programming = false;
                     AddEvent(20, 0, 252);
                     return Packet(Ok);
                 case FlashErase:
@@ -316,6 +327,9 @@ namespace UsbLibrary
             switch (command)
             {
                 case CMD_AKP_FUNC:
+                    // вход в режим программирования; в режиме - подтверждение
+                    if (programming) return Packet(Ok);
+                    programming = true;
                     return PacketAKP(CMD_AKP_FUNC);
                 case CMD_AKP_ADD:
                 case CMD_AKP_ADD_DEV:

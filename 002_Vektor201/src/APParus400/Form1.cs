@@ -2507,6 +2507,8 @@ namespace Vektor201
                         {
                             StaticData.Pribor.ListNoApplyDevice.Add((int)StaticData.usbObject.LastSendPacket.Data[0]);
                             PacketOkDelete();
+                            if (StaticData.usbObject.LastSendPacket.Data[0] == LastPackedForUpdateInterfice.Data[0])
+                                this.Invoke(new Action(() => InvokeLastPacketConfiguration()));
                         }
                         if (StaticData.usbObject.LastSendPacket.Cmd == UsbPacket.EnTypePacket.AKP &&
                             StaticData.usbObject.LastSendPacket.CmdCommand == UsbPacket.EnTypePacketCommand.CMD_AKP_ADD)
