@@ -55,6 +55,7 @@ namespace Vektor201.Tests
                 {
                     case "MessageBoxForm":
                         lock (Messages) Messages.Add((string)Get<object>(form, "msgbox_text"));
+                        if (WriteLog.IsLogging) Console.WriteLine("message " + Messages.Last());
                         form.Controls.OfType<Button>().First().PerformClick();
                         break;
                     case "DialogForm":
@@ -91,7 +92,38 @@ namespace Vektor201.Tests
         /// </summary>
         public void Start(Action action) => Form.BeginInvoke(action);
 
-        public void Click(string button) => Do(() => Get<Button>(Form, button).PerformClick());
+        /// <summary>
+        /// Нажать кнопку окна, когда она станет доступна
+        /// </summary>
+        public void Click(string button)
+        {
+            WaitFor(() => Get<Button>(Form, button).Enabled);
+            Do(() => Get<Button>(Form, button).PerformClick());
+        }
+
+        /// <summary>
+        /// Щелчок мышью по элементу управления
+        /// </summary>
+        public void UserClick(Control control) => Do(() =>
+        {
+            var mouse = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+            Call(control, "OnMouseDown", mouse);
+            Call(control, "OnClick", EventArgs.Empty);
+            Call(control, "OnMouseClick", mouse);
+        });
+
+        public void ClickLink(LinkLabel link) => Do(() => Call(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0])));
+
+        /// <summary>
+        /// Кнопка блока (Добавить, Редактировать, Удалить, OK, Отмена)
+        /// </summary>
+        public void ClickBlock(string block, string button)
+        {
+            WaitFor(() => Get<Control>(Form, block).Enabled);
+            Do(() => Get<Button>(Get<Control>(Form, block), button).PerformClick());
+        }
+
+        public void ClickZone(int number) => UserClick(Do(() => Get<Control>(Form, "UsPanelZone1").Controls.OfType<MyControls.PanelZone.UsPanelZoneItem>().First(x => x.CurrentZone.Number == number)));
 
         public void WaitFor(Func<bool> condition, int seconds = 60)
         {
@@ -109,6 +141,12 @@ namespace Vektor201.Tests
             WaitFor(() => (form = Application.OpenForms.OfType<TForm>().FirstOrDefault(x => x.Visible)) != null);
             return form;
         }
+
+        /// <summary>
+        /// Дождаться, пока программа опрашивает прибор о касаниях (CodeClear отработан)
+        /// </summary>
+        public void WaitPolling() => WaitFor(() => StaticData.usbObject.LastSendPacket?.Cmd == UsbObjectHid.UsbPacket.EnTypePacket.CodeGet
+            && !StaticData.usbObject.listPacked.ToArray().Cast<UsbObjectHid.UsbPacket>().Any(x => x.Cmd == UsbObjectHid.UsbPacket.EnTypePacket.CodeClear));
 
         public string LastMessage()
         {

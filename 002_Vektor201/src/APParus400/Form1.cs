@@ -2520,7 +2520,7 @@ namespace Vektor201
                             StaticData.usbObject.SetSleepResendDefault();
                             PacketOkDelete();
                             StaticData.usbObject.ClearQueue();
-                            if (contentBlockDevice.IsEditControl() || contentBlockKey.IsEditControl())
+                            if (contentBlockDevice.IsEditControl() || contentBlockKey.IsEditControl() || contentBlockRele.IsEditControl())
                             {
                                 StaticData.usbObject.AddPacket(UsbPacket.EnTypePacket.CodeGet);                                
                             }

@@ -45,7 +45,7 @@ namespace Vektor201.MyControls.ReleList
 
             for (int i = ListBlocks.Count - 1; i > 0; i--)
             {
-                List<ChannelConnect> listChannelDop = ListChannel.Where(xx => xx.NumberModule == (i + 41)).ToList();
+                List<ChannelConnect> listChannelDop = ListChannel.Where(xx => xx.NumberModule == ListBlocks[i].Address).ToList();
 
                 UsBlockItemRele itemBLock = new UsBlockItemRele();
                 itemBLock.flagLoad = new MyBool();
