@@ -145,13 +145,13 @@ namespace UsbObjectHid
         }
 
         /// <summary>
-        /// Удалить первый пакет очереди
+        /// Удалить первый пакет очереди (ответ может прийти только на отправленный)
         /// </summary>
         public void DeletePacket()
         {
             lock (listPacked.SyncRoot)
             {
-                if (listPacked.Count != 0) listPacked.Dequeue();
+                if (listPacked.Count != 0 && ((UsbPacket)listPacked.Peek()).WasSent) listPacked.Dequeue();
             }
         }
 
@@ -202,6 +202,7 @@ namespace UsbObjectHid
                 }
                 else packet.FirstSendTime = now;
                 packet.IsSend = true;
+                packet.WasSent = true;
                 packet.SendTime = now;
                 LastSendPacket = packet;
             }

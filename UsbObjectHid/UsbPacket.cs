@@ -86,6 +86,7 @@ namespace UsbObjectHid
         internal DateTime FirstSendTime;
         internal DateTime SendTime;
         internal bool IsSend;
+        internal bool WasSent;
         #endregion
 
         /// <summary>

@@ -112,6 +112,15 @@ namespace Vektor201.Tests
             Call(control, "OnMouseClick", mouse);
         });
 
+        /// <summary>
+        /// Нажать кнопку окна, открывающую модальное окно
+        /// </summary>
+        public void StartClick(string button)
+        {
+            WaitFor(() => Get<Button>(Form, button).Enabled);
+            Start(() => Get<Button>(Form, button).PerformClick());
+        }
+
         public void ClickLink(LinkLabel link) => Do(() => Call(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0])));
 
         /// <summary>
@@ -148,6 +157,15 @@ namespace Vektor201.Tests
         public void WaitPolling() => WaitFor(() => StaticData.usbObject.LastSendPacket?.Cmd == UsbObjectHid.UsbPacket.EnTypePacket.CodeGet
             && !StaticData.usbObject.listPacked.ToArray().Cast<UsbObjectHid.UsbPacket>().Any(x => x.Cmd == UsbObjectHid.UsbPacket.EnTypePacket.CodeClear));
 
+        /// <summary>
+        /// Закрыть окна, оставшиеся от предыдущего теста
+        /// </summary>
+        public void CloseDialogs() => Do(() =>
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(x => x != Form && x.Visible).ToList())
+                form.Close();
+        });
+
         public string LastMessage()
         {
             lock (Messages) return Messages.LastOrDefault();
@@ -164,6 +182,7 @@ namespace Vektor201.Tests
         public void Dispose()
         {
             Thread usb = Get<Thread>(Form, "threadFind");
+            CloseDialogs();
             Start(() => Form.Close());
             Assert.True(ui.Join(30000), "программа не закрылась");
             Assert.Contains("Вы действительно хотите закрыть программу?", Messages);

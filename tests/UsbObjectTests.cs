@@ -63,6 +63,8 @@ namespace Vektor201.Tests
             usb.ConnectionUsbObject(1155, 0x0250);
             usb.SetSleepResend(150);
             usb.AddPacket(UsbPacket.EnTypePacket.IdentGet);
+            usb.DeletePacket();
+            Assert.Equal(1, usb.CountPacketToList()); // не отправленный пакет ответом не удаляется
 
             usb.SendPacket();
             usb.SendPacket();

@@ -21,12 +21,14 @@ namespace Vektor201.DialogForm
 
         private void btStartSistem_Click(object sender, EventArgs e)
         {
+            DialogResult = DialogResult.OK;
             Hide();
             StateStartSistem?.Invoke();
         }
 
         private void btFindFault_Click(object sender, EventArgs e)
         {
+            DialogResult = DialogResult.OK;
             Hide();
             StateFindFault?.Invoke();
         }
