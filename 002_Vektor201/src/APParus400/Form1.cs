@@ -2021,6 +2021,7 @@ namespace Vektor201
         {
             isWriteButton = false;
             progressBar1.Visible = false;
+            UpdateInterficeUnblockedButtons();
             if (StaticData.Pribor.ListNoApplyDevice != null && StaticData.Pribor.ListNoApplyDevice.Count != 0)
             {
                 string message = "Адресные устройства под номерами (";
