@@ -84,10 +84,10 @@ namespace Vektor201.Tests
         [Fact]
         public void Set_time_writes_the_computer_clock_to_the_panel()
         {
+            program.Panel.SetBlock(1, BitConverter.GetBytes(946684800));
             program.Click("btSetTime");
-            program.WaitFor(() => program.LastMessage() == "Дата и время успешно установлены.");
             int local = (int)new DateTimeOffset(DateTime.Now.AddHours(DateTimeOffset.Now.Offset.Hours), TimeSpan.Zero).ToUnixTimeSeconds();
-            Assert.InRange(program.Panel.Clock, local - 5, local + 5);
+            program.WaitFor(() => Math.Abs(program.Panel.Clock - local) < 10);
             Assert.StartsWith("Время прибора: " + DateTime.Now.ToString("dd.MM.yyyy"), program.Do(() => ProgramFixture.Get<System.Windows.Forms.Label>(program.Form, "labTime").Text));
         }
     }

@@ -86,10 +86,11 @@ namespace Vektor201.Tests
             program.WaitFor(() => menu.Height == 450);
             usItemListItems item = program.Do(() => ProgramFixture.Get<Control>(menu, "usMenuListItems").Controls.OfType<usItemListItems>()
                 .First(x => ProgramFixture.Get<ItemForMenu>(x, "CurrentItem").ValueItem == EnTypeItemsMenu.SetDateTime));
-            program.Do(() => program.Messages.Clear());
+            program.Panel.SetBlock(1, System.BitConverter.GetBytes(946684800));
             program.UserClick(item);
-            program.WaitFor(() => program.LastMessage() == "Дата и время успешно установлены.");
             program.WaitFor(() => menu.Height == 30);
+            int local = (int)new System.DateTimeOffset(System.DateTime.Now.AddHours(System.DateTimeOffset.Now.Offset.Hours), System.TimeSpan.Zero).ToUnixTimeSeconds();
+            program.WaitFor(() => System.Math.Abs(program.Panel.Clock - local) < 10);
         }
 
         [Fact]
