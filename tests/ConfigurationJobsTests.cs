@@ -86,7 +86,7 @@ namespace Vektor201.Tests
         {
             program.Panel.SetBlock(1, BitConverter.GetBytes(946684800));
             program.Click("btSetTime");
-            int local = (int)new DateTimeOffset(DateTime.Now.AddHours(DateTimeOffset.Now.Offset.Hours), TimeSpan.Zero).ToUnixTimeSeconds();
+            int local = ProgramFixture.LocalClock();
             program.WaitFor(() => Math.Abs(program.Panel.Clock - local) < 10);
             Assert.StartsWith("Время прибора: " + DateTime.Now.ToString("dd.MM.yyyy"), program.Do(() => ProgramFixture.Get<System.Windows.Forms.Label>(program.Form, "labTime").Text));
         }

@@ -89,7 +89,7 @@ namespace Vektor201.Tests
             program.Panel.SetBlock(1, System.BitConverter.GetBytes(946684800));
             program.UserClick(item);
             program.WaitFor(() => menu.Height == 30);
-            int local = (int)new System.DateTimeOffset(System.DateTime.Now.AddHours(System.DateTimeOffset.Now.Offset.Hours), System.TimeSpan.Zero).ToUnixTimeSeconds();
+            int local = ProgramFixture.LocalClock();
             program.WaitFor(() => System.Math.Abs(program.Panel.Clock - local) < 10);
         }
 

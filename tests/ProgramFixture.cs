@@ -166,6 +166,11 @@ namespace Vektor201.Tests
                 form.Close();
         });
 
+        /// <summary>
+        /// Время компьютера в секундах unix, как его пишет в прибор PriborObj.GetTimeToArray
+        /// </summary>
+        public static int LocalClock() => (int)new DateTimeOffset(DateTime.Now.AddHours(DateTimeOffset.Now.Offset.Hours), TimeSpan.Zero).ToUnixTimeSeconds();
+
         public string LastMessage()
         {
             lock (Messages) return Messages.LastOrDefault();
