@@ -39,21 +39,21 @@ namespace Vektor201.Tests
         }
 
         /// <summary>
-        /// Сохранить через окно выбора файла; возвращает путь, как его строит программа
+        /// Сохранить через окно выбора файла в новую папку; возвращает путь файла в этой папке
         /// </summary>
         string SaveToFile(Form form, bool csv)
         {
             program.Start(() => ProgramFixture.Get<Button>(form, "btSaveToFile").PerformClick());
             SelectTypeFile select = program.WaitForm<SelectTypeFile>();
-            string name = "save-" + Guid.NewGuid();
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "save-" + Guid.NewGuid())).FullName;
             program.Do(() =>
             {
                 ProgramFixture.Get<RadioButton>(select, csv ? "rbCSV" : "rbTXT").Checked = true;
-                ProgramFixture.Get<TextBox>(select, "tbPath").Text = Path.GetTempPath().TrimEnd('/');
-                ProgramFixture.Get<TextBox>(select, "tbNameFile").Text = name;
+                ProgramFixture.Get<TextBox>(select, "tbPath").Text = folder;
+                ProgramFixture.Get<TextBox>(select, "tbNameFile").Text = "journal";
                 ProgramFixture.Get<Button>(select, "btOk").PerformClick();
             });
-            string file = Path.GetTempPath().TrimEnd('/') + "\\" + name + (csv ? ".csv" : ".txt");
+            string file = Path.Combine(folder, csv ? "journal.csv" : "journal.txt");
             program.WaitFor(() => program.LastMessage() == "Журнал успешно сохранен." && File.Exists(file));
             return file;
         }

@@ -690,7 +690,7 @@ namespace DrataDex400.DialogForm
           table.Rows.Add(row);
         }
 
-        ExcelWork.ExportToCSV(path + "\\" + name + ".csv", table);
+        ExcelWork.ExportToCSV(Path.Combine(path, name + ".csv"), table);
 
         MessageBox.Show("Журнал успешно сохранен.", StaticData.NameProgramm);
       }
@@ -712,7 +712,7 @@ namespace DrataDex400.DialogForm
           arrayString[i] = list[i].GetDisplayTime() + "\t" + list[i].GetDisplayEvent();
         }
 
-        File.WriteAllLines(path + "\\" + name + ".txt", arrayString);
+        File.WriteAllLines(Path.Combine(path, name + ".txt"), arrayString);
 
         MessageBox.Show("Журнал успешно сохранен.", StaticData.NameProgramm);
       }

@@ -219,7 +219,7 @@ namespace Vektor201.FormIntegrated
           row["Line2"] = listItem[i].TextLine2;
           table.Rows.Add(row);
         }
-        ExcelWork.ExportToCSV(path + "\\" + name + ".csv", table);
+        ExcelWork.ExportToCSV(Path.Combine(path, name + ".csv"), table);
         MessageBox.Show("Журнал успешно сохранен.", StaticData.NameProgramm);
       }
       catch (Exception ex)
@@ -288,7 +288,7 @@ namespace Vektor201.FormIntegrated
           nLines = nLines + 1;
         }
 
-        File.WriteAllLines(path + "\\" + name + ".txt", lines);
+        File.WriteAllLines(Path.Combine(path, name + ".txt"), lines);
         MessageBox.Show("Журнал успешно сохранен.", StaticData.NameProgramm);
       }
       catch (Exception ex)
