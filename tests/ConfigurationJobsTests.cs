@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Vektor201.MyControls.DeviceList;
 using Xunit;
 
@@ -66,8 +67,42 @@ namespace Vektor201.Tests
         }
 
         [Fact]
+        public void Write_restarts_the_panel_while_its_success_message_stays_open()
+        {
+            int restarts = 0, disconnections = 0;
+            UsbObjectHid.UsbObject.DelegateDataReceived restart = report =>
+            {
+                if (report[2] == (byte)UsbObjectHid.UsbPacket.EnTypePacket.Ok && StaticData.usbObject.LastSendPacket.Cmd == UsbObjectHid.UsbPacket.EnTypePacket.FlashRestart) restarts++;
+            };
+            UsbObjectHid.UsbObject.DelegateDisConnection lost = () => disconnections++;
+            StaticData.usbObject.DataRecieved += restart;
+            StaticData.usbObject.DisConnection += lost;
+            try
+            {
+                program.HoldMessage = "Конфигурация успешно загружена.";
+                program.Click("btWrite");
+                program.WaitFor(() => Application.OpenForms.Cast<Form>().Any(x => x.GetType().Name == "MessageBoxForm" && x.Visible
+                    && ProgramFixture.Get<object>(x, "msgbox_text") as string == program.HoldMessage));
+                System.Threading.Thread.Sleep(5000);
+                Assert.Equal(1, restarts);
+                program.HoldMessage = null;
+                program.WaitFor(() => program.LastMessage() == "Конфигурация успешно загружена.");
+                program.WaitQueue();
+                program.WaitFor(() => ProgramFixture.Get<Button>(program.Form, "btWrite").Enabled);
+                Assert.Equal(0, disconnections);
+            }
+            finally
+            {
+                program.HoldMessage = null;
+                StaticData.usbObject.DataRecieved -= restart;
+                StaticData.usbObject.DisConnection -= lost;
+            }
+        }
+
+        [Fact]
         public void Configuration_saved_to_a_file_loads_back()
         {
+            lock (program.Messages) program.Messages.Clear();
             program.FileName = Path.Combine(Path.GetTempPath(), "config-" + Guid.NewGuid() + ".saap");
             program.Do(() => StaticData.Pribor.Zones[9].DelayFaultZone = 42);
             program.Click("btWriteFromFile");

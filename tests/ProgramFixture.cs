@@ -14,7 +14,7 @@ namespace Vektor201.Tests
     /// <summary>
     /// Программа, запущенная как Program.Main (журнал, Form1 в своем потоке), с имитатором прибора.
     /// Окна сообщений закрываются первой кнопкой, их тексты собираются в Messages;
-    /// в диалог выбора файла вписывается FileName.
+    /// в диалог выбора файла вписывается FileName; окно с текстом HoldMessage остается открытым.
     /// </summary>
     public sealed class ProgramFixture : IDisposable
     {
@@ -22,6 +22,7 @@ namespace Vektor201.Tests
         public VektorPanel Panel { get; }
         public readonly List<string> Messages = new List<string>();
         public string FileName;
+        public volatile string HoldMessage;
         readonly Thread ui;
 
         public ProgramFixture()
@@ -54,6 +55,7 @@ namespace Vektor201.Tests
                 switch (form.GetType().Name)
                 {
                     case "MessageBoxForm":
+                        if ((string)Get<object>(form, "msgbox_text") == HoldMessage) break;
                         lock (Messages) Messages.Add((string)Get<object>(form, "msgbox_text"));
                         if (WriteLog.IsLogging) Console.WriteLine("message " + Messages.Last());
                         form.Controls.OfType<Button>().First().PerformClick();

@@ -2509,7 +2509,7 @@ namespace Vektor201
                             StaticData.Pribor.ListNoApplyDevice.Add((int)StaticData.usbObject.LastSendPacket.Data[0]);
                             PacketOkDelete();
                             if (StaticData.usbObject.LastSendPacket.Data[0] == LastPackedForUpdateInterfice.Data[0])
-                                this.Invoke(new Action(() => InvokeLastPacketConfiguration()));
+                                this.BeginInvoke(new Action(() => InvokeLastPacketConfiguration()));
                         }
                         if (StaticData.usbObject.LastSendPacket.Cmd == UsbPacket.EnTypePacket.AKP &&
                             StaticData.usbObject.LastSendPacket.CmdCommand == UsbPacket.EnTypePacketCommand.CMD_AKP_ADD)
@@ -2615,7 +2615,7 @@ namespace Vektor201
                             {
                                 if (currentPacket.Address == LastPackedForUpdateInterfice.Address)
                                 {                                    
-                                    this.Invoke(new Action(() => InvokeLastPacketConfiguration()));
+                                    this.BeginInvoke(new Action(() => InvokeLastPacketConfiguration()));
                                     if (isWriteButton) break;
                                 }
                             }
@@ -2656,7 +2656,7 @@ namespace Vektor201
                                 PacketOkDelete();
                                 if (StaticData.usbObject.LastSendPacket.Data[0] == LastPackedForUpdateInterfice.Data[0])
                                 {                                    
-                                    this.Invoke(new Action(() => InvokeLastPacketConfiguration()));
+                                    this.BeginInvoke(new Action(() => InvokeLastPacketConfiguration()));
                                 }
                                 break;
                             default:
