@@ -102,7 +102,6 @@ namespace Vektor201.Tests
         [Fact]
         public void Configuration_saved_to_a_file_loads_back()
         {
-            lock (program.Messages) program.Messages.Clear();
             program.FileName = Path.Combine(Path.GetTempPath(), "config-" + Guid.NewGuid() + ".saap");
             program.Do(() => StaticData.Pribor.Zones[9].DelayFaultZone = 42);
             program.Click("btWriteFromFile");

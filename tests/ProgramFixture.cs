@@ -179,11 +179,12 @@ namespace Vektor201.Tests
         }
 
         /// <summary>
-        /// Дождаться, пока прибор отработает очередь пакетов
+        /// Дождаться, пока прибор отработает очередь пакетов и окна сообщений закроются
         /// </summary>
         public void WaitQueue(int seconds = 120)
         {
-            WaitFor(() => !Get<ProgressBar>(Form, "progressBar1").Visible && StaticData.usbObject.CountPacketToList() <= 2, seconds);
+            WaitFor(() => !Get<ProgressBar>(Form, "progressBar1").Visible && StaticData.usbObject.CountPacketToList() <= 2
+                && !Application.OpenForms.Cast<Form>().Any(x => x.GetType().Name == "MessageBoxForm"), seconds);
         }
 
         public void Dispose()
