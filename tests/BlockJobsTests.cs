@@ -30,6 +30,10 @@ namespace Vektor201.Tests
         [Fact]
         public void Touched_block_is_added_its_output_edited_or_cancelled_and_the_block_deleted()
         {
+            program.Click("btWrite");
+            program.WaitQueue();
+            program.Click("btRead");
+            program.WaitQueue();
             program.ClickBlock("contentBlockRele", "btAddDevice");
             program.WaitPolling();
             byte[] serial = program.Panel.TouchBlock((byte)BlockExtension.EnTypeBlockExtension.BlockRele);
@@ -62,11 +66,18 @@ namespace Vektor201.Tests
             Assert.Equal(ChannelConnect.EnTypeChannelCommunication.ZoneSostFire, channel.Type);
             Assert.Equal("7", ArrayOperation.ConvertMaskBitToString(channel.MaskZone, StaticData.CountZone));
             Assert.Equal(channel.MaskZone, output.MaskZoneTemp);
+            UsBlockItemRele akp = BlockItem(StaticData.Pribor.Blocks.First(x => x.Address == 0));
+            Assert.Equal(4, program.Do(() => akp.GetVisibleItemAll().Count));
 
             program.UserClick(BlockItem(block));
             program.ClickBlock("contentBlockRele", "btDelDevice");
             program.ClickBlock("contentBlockRele", "btOk");
             Assert.True(block.IsDelete());
+            program.Do(() => Assert.All(ProgramFixture.Get<UsReleList>(program.Form, "usReleList1").Controls.OfType<UsBlockItemRele>(), x =>
+            {
+                Assert.Equal(x.ListChannel.Count, x.GetItemAll().Count);
+                Assert.Single(x.Controls.OfType<UsItemReleDop>());
+            }));
         }
     }
 }

@@ -70,6 +70,7 @@ namespace Vektor201.Tests
             device[0] = 0x77;
             device[5] = (byte)Device.EnTypeDevice.IP_R;
             program.Panel.SetBlock(190, device);
+            program.Panel.SetBlock(61, new byte[58]);
             program.Click("btResetConfig");
             program.WaitFor(() => program.Panel.GetBlock(61)[2] == (byte)ChannelConnect.EnTypeChannelCommunication.ZoneSostFire);
             program.WaitQueue();

@@ -23,6 +23,10 @@ namespace Vektor201.Tests
         public readonly List<string> Messages = new List<string>();
         public string FileName;
         public volatile string HoldMessage;
+        /// <summary>
+        /// Задержка и время работы выходов АКП, прочитанные при запуске из нового прибора
+        /// </summary>
+        public readonly List<(int, int)> StartOutputsAKP;
         readonly Thread ui;
 
         public ProgramFixture()
@@ -45,6 +49,7 @@ namespace Vektor201.Tests
             ui.Start();
             Assert.True(shown.WaitOne(60000), "окно не открылось");
             WaitFor(() => StaticData.isReadConfig && Get<Button>(Form, "btWrite").Enabled, 120);
+            StartOutputsAKP = Do(() => StaticData.Pribor.ChannelConnection.Where(x => x.NumberModule == 0).Select(x => (x.Delay, x.TimeWork)).ToList());
         }
 
         void AnswerDialogs()

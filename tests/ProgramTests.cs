@@ -23,6 +23,7 @@ namespace Vektor201.Tests
             Assert.Equal("Прибор подключен", program.Do(() => ProgramFixture.Get<Label>(form, "labIndicatorConnect").Text));
             Assert.Contains(BitConverter.ToString(program.Panel.GetBlock(0), 0, 0), program.Do(() => ProgramFixture.Get<Label>(form, "labInfoIdentificator").Text));
             Assert.True(StaticData.ModeProgramming);
+            Assert.All(program.StartOutputsAKP, x => Assert.Equal((0, 0), x));
             Assert.True(program.Do(() => ProgramFixture.Get<Button>(form, "btRead").Enabled));
         }
     }

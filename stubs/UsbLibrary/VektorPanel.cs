@@ -1,6 +1,9 @@
 // Заглушка (stand-in): имитатор прибора ВЕКТОР-АП на 50 зон (VID 1155, PID 0x0250).
 // Это не прошивка прибора: он хранит блоки настроек, часы, журнал и "касания"
 // устройств и ключей и из них вычисляет ответы на пакеты программы.
+// Начинает, как прибор с завода, с 28 записями коммутации каналов (блоки 61-88), какие пишет
+// сброс прибора программы: выходы 1-4 АКП (модуль 0) с их типами, затем неиспользуемые
+// выходы 1-4 блоков реле 44-49; задержки, время работы и маски зон - 0.
 // Отвечает в своем потоке, как устройство.
 // Строки стандартного ввода программы:
 //   device <тип>        - нажата кнопка адресного устройства (тип Device.EnTypeDevice)
@@ -29,6 +32,10 @@ namespace UsbLibrary
         public const int Pid = 0x0250;
         const int SizeBlock = 58;
         const int CountRecordJournal = 2000;
+        /// <summary>
+        /// Типы выходов 1-4 АКП с завода (ChannelConnect.EnTypeChannelCommunication)
+        /// </summary>
+        static readonly byte[] TypesOutputAKP = { 4, 9, 6, 3 };
         #endregion
 
         #region Прибор по умолчанию
@@ -114,6 +121,14 @@ namespace UsbLibrary
         {
             random.NextBytes(serialNumber);
             clock = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            for (int k = 0; k < 28; k++)
+            {
+                byte[] record = new byte[SizeBlock];
+                record[0] = (byte)(k < 4 ? 0 : 44 + (k - 4) / 4);
+                record[1] = (byte)(k % 4 + 1);
+                record[2] = k < 4 ? TypesOutputAKP[k] : (byte)0;
+                blocks[61 + k] = record;
+            }
             AddEvent(22, 0, 252);
             new Thread(Work) { IsBackground = true, Name = "VektorPanel" }.Start();
         }

@@ -84,6 +84,9 @@ namespace Vektor201.MyControls.ReleList
             CurrentBlock = block;
             int height = heightCaption + 2;
             SetVisibleBlock();
+            //Убираем каналы и панель, отрисованные ранее
+            foreach (var x in this.Controls.OfType<UsItemReleList>().ToList()) this.Controls.Remove(x);
+            foreach (var x in this.Controls.OfType<UsItemReleDop>().ToList()) this.Controls.Remove(x);
             //Если панель не пустая, значит отображаем и реле
             if (ListChannel.Count != 0)
             {

@@ -77,11 +77,11 @@ namespace Vektor201.MyControls.ReleList
         }
 
         /// <summary>
-        /// Канал виден, если блок существует
+        /// Канал виден, если блок существует (выходы АКП видны всегда)
         /// </summary>
         public void SetVisible()
         {
-            Visible = !CurrentBlock.IsDelete();
+            Visible = CurrentBlock.Address == 0 || !CurrentBlock.IsDelete();
         }
 
         /// <summary>
