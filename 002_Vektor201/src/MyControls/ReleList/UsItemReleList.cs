@@ -180,7 +180,7 @@ namespace Vektor201.MyControls.ReleList
             {
                 e.Graphics.DrawString("Задержка : " + CurrentRele.DisplayDelay() + "    Время работы : " + CurrentRele.DisplayTimeWork(), font, brush, new Point(10, 18));
             }
-            e.Graphics.DrawString("Зоны : " + CurrentRele.DisplayMaskZone(panelEdit.Visible ? MaskZoneTemp : CurrentRele.MaskZone), font, brush, new Point(10, 48));
+            e.Graphics.DrawString("Зоны : " + CurrentRele.DisplayMaskZone(panelEdit.Visible ? MaskZoneTemp : CurrentRele.MaskZone), font, brush, new Point(10, panelEdit.Visible ? panelEdit.Bottom + 2 : 48));
         }
 
         protected override void Dispose(bool disposing)
@@ -215,7 +215,7 @@ namespace Vektor201.MyControls.ReleList
             this.panelEdit.Controls.Add(this.labType);
             this.panelEdit.Location = new System.Drawing.Point(3, 16);
             this.panelEdit.Name = "panelEdit";
-            this.panelEdit.Size = new System.Drawing.Size(600, 30);
+            this.panelEdit.Size = new System.Drawing.Size(600, 52);
             this.panelEdit.TabIndex = 0;
             this.panelEdit.Click += new System.EventHandler(this.UsItemReleList_Click);
             // 
@@ -242,7 +242,7 @@ namespace Vektor201.MyControls.ReleList
             // labDelay
             // 
             this.labDelay.AutoSize = true;
-            this.labDelay.Location = new System.Drawing.Point(345, 8);
+            this.labDelay.Location = new System.Drawing.Point(4, 33);
             this.labDelay.Name = "labDelay";
             this.labDelay.Size = new System.Drawing.Size(56, 13);
             this.labDelay.TabIndex = 2;
@@ -252,7 +252,7 @@ namespace Vektor201.MyControls.ReleList
             // 
             this.cbDelay.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbDelay.FormattingEnabled = true;
-            this.cbDelay.Location = new System.Drawing.Point(405, 4);
+            this.cbDelay.Location = new System.Drawing.Point(64, 29);
             this.cbDelay.Name = "cbDelay";
             this.cbDelay.Size = new System.Drawing.Size(50, 21);
             this.cbDelay.TabIndex = 3;
@@ -261,7 +261,7 @@ namespace Vektor201.MyControls.ReleList
             // labTimeWork
             // 
             this.labTimeWork.AutoSize = true;
-            this.labTimeWork.Location = new System.Drawing.Point(462, 8);
+            this.labTimeWork.Location = new System.Drawing.Point(125, 33);
             this.labTimeWork.Name = "labTimeWork";
             this.labTimeWork.Size = new System.Drawing.Size(78, 13);
             this.labTimeWork.TabIndex = 4;
@@ -271,7 +271,7 @@ namespace Vektor201.MyControls.ReleList
             // 
             this.cbTimeWork.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbTimeWork.FormattingEnabled = true;
-            this.cbTimeWork.Location = new System.Drawing.Point(545, 4);
+            this.cbTimeWork.Location = new System.Drawing.Point(209, 29);
             this.cbTimeWork.Name = "cbTimeWork";
             this.cbTimeWork.Size = new System.Drawing.Size(50, 21);
             this.cbTimeWork.TabIndex = 5;
@@ -283,7 +283,7 @@ namespace Vektor201.MyControls.ReleList
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.panelEdit);
             this.Name = "UsItemReleList";
-            this.Size = new System.Drawing.Size(606, 66);
+            this.Size = new System.Drawing.Size(606, 88);
             this.Click += new System.EventHandler(this.UsItemReleList_Click);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.UsItemReleList_Paint);
             this.panelEdit.ResumeLayout(false);

@@ -72,16 +72,16 @@ namespace Vektor201.MyControls.TakticaPanel
             // 
             // tbDescription
             // 
-            this.tbDescription.Location = new System.Drawing.Point(170, 3);
+            this.tbDescription.Location = new System.Drawing.Point(130, 3);
             this.tbDescription.MaxLength = 58;
             this.tbDescription.Name = "tbDescription";
-            this.tbDescription.Size = new System.Drawing.Size(390, 20);
+            this.tbDescription.Size = new System.Drawing.Size(315, 20);
             this.tbDescription.TabIndex = 1;
             // 
             // labDelayOut
             // 
             this.labDelayOut.AutoSize = true;
-            this.labDelayOut.Location = new System.Drawing.Point(6, 31);
+            this.labDelayOut.Location = new System.Drawing.Point(6, 29);
             this.labDelayOut.Name = "labDelayOut";
             this.labDelayOut.Size = new System.Drawing.Size(118, 13);
             this.labDelayOut.TabIndex = 2;
@@ -91,7 +91,7 @@ namespace Vektor201.MyControls.TakticaPanel
             // 
             this.cbDelayOut.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbDelayOut.FormattingEnabled = true;
-            this.cbDelayOut.Location = new System.Drawing.Point(170, 28);
+            this.cbDelayOut.Location = new System.Drawing.Point(130, 26);
             this.cbDelayOut.Name = "cbDelayOut";
             this.cbDelayOut.Size = new System.Drawing.Size(69, 21);
             this.cbDelayOut.TabIndex = 3;
@@ -99,7 +99,7 @@ namespace Vektor201.MyControls.TakticaPanel
             // labDelayFaultZone
             // 
             this.labDelayFaultZone.AutoSize = true;
-            this.labDelayFaultZone.Location = new System.Drawing.Point(260, 31);
+            this.labDelayFaultZone.Location = new System.Drawing.Point(210, 29);
             this.labDelayFaultZone.Name = "labDelayFaultZone";
             this.labDelayFaultZone.Size = new System.Drawing.Size(150, 13);
             this.labDelayFaultZone.TabIndex = 4;
@@ -109,7 +109,7 @@ namespace Vektor201.MyControls.TakticaPanel
             // 
             this.cbDelayFaultZone.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbDelayFaultZone.FormattingEnabled = true;
-            this.cbDelayFaultZone.Location = new System.Drawing.Point(491, 28);
+            this.cbDelayFaultZone.Location = new System.Drawing.Point(375, 26);
             this.cbDelayFaultZone.Name = "cbDelayFaultZone";
             this.cbDelayFaultZone.Size = new System.Drawing.Size(69, 21);
             this.cbDelayFaultZone.TabIndex = 5;
@@ -117,7 +117,7 @@ namespace Vektor201.MyControls.TakticaPanel
             // chbAlarmButton
             // 
             this.chbAlarmButton.AutoSize = true;
-            this.chbAlarmButton.Location = new System.Drawing.Point(9, 55);
+            this.chbAlarmButton.Location = new System.Drawing.Point(9, 49);
             this.chbAlarmButton.Name = "chbAlarmButton";
             this.chbAlarmButton.Size = new System.Drawing.Size(114, 17);
             this.chbAlarmButton.TabIndex = 6;
@@ -127,7 +127,7 @@ namespace Vektor201.MyControls.TakticaPanel
             // chbAutoTake
             // 
             this.chbAutoTake.AutoSize = true;
-            this.chbAutoTake.Location = new System.Drawing.Point(150, 55);
+            this.chbAutoTake.Location = new System.Drawing.Point(150, 49);
             this.chbAutoTake.Name = "chbAutoTake";
             this.chbAutoTake.Size = new System.Drawing.Size(84, 17);
             this.chbAutoTake.TabIndex = 7;
@@ -137,7 +137,7 @@ namespace Vektor201.MyControls.TakticaPanel
             // chbLedDisconnect
             // 
             this.chbLedDisconnect.AutoSize = true;
-            this.chbLedDisconnect.Location = new System.Drawing.Point(260, 55);
+            this.chbLedDisconnect.Location = new System.Drawing.Point(260, 49);
             this.chbLedDisconnect.Name = "chbLedDisconnect";
             this.chbLedDisconnect.Size = new System.Drawing.Size(150, 17);
             this.chbLedDisconnect.TabIndex = 8;
@@ -147,7 +147,7 @@ namespace Vektor201.MyControls.TakticaPanel
             // chbTihAlarm
             // 
             this.chbTihAlarm.AutoSize = true;
-            this.chbTihAlarm.Location = new System.Drawing.Point(440, 55);
+            this.chbTihAlarm.Location = new System.Drawing.Point(9, 67);
             this.chbTihAlarm.Name = "chbTihAlarm";
             this.chbTihAlarm.Size = new System.Drawing.Size(98, 17);
             this.chbTihAlarm.TabIndex = 9;
