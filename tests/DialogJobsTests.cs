@@ -67,6 +67,8 @@ namespace Vektor201.Tests
             FSelectState select = program.WaitForm<FSelectState>();
             program.Start(() => ProgramFixture.Get<Button>(select, "btStartSistem").PerformClick());
             FStatePusk pusk = program.WaitForm<FStatePusk>();
+            // между холостыми опросами прибора: ответ на опрос, пришедший после начала измерений, удаляет их пакет
+            program.WaitFor(() => StaticData.usbObject.CountPacketToList() == 0);
             program.Do(() => ProgramFixture.Get<Button>(pusk, "btStart").PerformClick());
             program.WaitFor(() => ProgramFixture.Get<Label>(pusk, "labInfo").Text == "Измерения закончены.");
 
