@@ -20,12 +20,12 @@ namespace LibrarySYRETIA.Classes
         public static DataTable ImportFromCSV(string fileName, bool first_row_is_column_name)
         {
             DataTable result = new DataTable();
-            TextReader tr = new StreamReader(fileName, Encoding.GetEncoding(1251));
+            using TextReader tr = new StreamReader(fileName, Encoding.GetEncoding(1251));
             string line = "";
 
             line = tr.ReadLine();
 
-            string[] ls = line.Split(separator);
+            string[] ls = line?.Split(separator) ?? new string[0];
 
             for (int i = 0; i < ls.Length; i++)
             {
@@ -78,7 +78,7 @@ namespace LibrarySYRETIA.Classes
                     string line = "";
                     if (!String.IsNullOrEmpty(table.TableName)) tw.WriteLine(table.TableName);
                     foreach (DataColumn col in table.Columns)
-                        line += String.Format("\"{0}\"{1}", col.ColumnName, separator);
+                        line += String.Format("\"{0}\"{1}", col.ColumnName.Replace("\"", "\"\""), separator);
 
                     tw.WriteLine(line.TrimEnd(separator));
 
@@ -86,7 +86,7 @@ namespace LibrarySYRETIA.Classes
                     {
                         line = "";
 
-                        Array.ForEach(row.ItemArray, obj => line += String.Format("\"{0}\"{1}", obj, separator));
+                        Array.ForEach(row.ItemArray, obj => line += String.Format("\"{0}\"{1}", obj.ToString().Replace("\"", "\"\""), separator));
                         tw.WriteLine(line.TrimEnd(separator));
                     }
                 }

@@ -34,7 +34,7 @@ namespace LibrarySYRETIA
                 
                 var action = new Action(() =>
                 {
-                    GetNextFrame();
+                    GetNextFrame().Dispose();
                 });
 
                 BeginInvoke(action);
@@ -75,6 +75,7 @@ namespace LibrarySYRETIA
 
         public void Start()
         {
+            timer?.Dispose();
             timer = new System.Threading.Timer(new System.Threading.TimerCallback(CallBackTimer), stateTimer, 0, FrameRate);
         }
 
@@ -82,6 +83,12 @@ namespace LibrarySYRETIA
         {
             timer?.Dispose();
             timer = null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            Stop();
+            base.Dispose(disposing);
         }
 
         Image GetImageByPath(string path)
@@ -100,7 +107,7 @@ namespace LibrarySYRETIA
         Image GetNextFrame()
         {
             currentFrame += StepGif;
-            if (currentFrame >= frameCount || currentFrame < 1)
+            if (currentFrame >= frameCount || currentFrame < 0)
             {
                 if (Reverse)
                 {
