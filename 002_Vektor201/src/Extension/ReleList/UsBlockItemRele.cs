@@ -359,7 +359,8 @@ namespace Vektor201.MyControls.ReleList
         /// </summary>
         public void ReDrawItem()
         {
-            PaintEventArgs e = new PaintEventArgs(this.CreateGraphics(), new Rectangle());
+            using Graphics graphics = this.CreateGraphics();
+            PaintEventArgs e = new PaintEventArgs(graphics, new Rectangle());
             UsBlockItemRele_Paint(this, e);
         }
 
@@ -372,7 +373,8 @@ namespace Vektor201.MyControls.ReleList
         {
             //Заливаем фон панели
             Color col = Select == true ? StaticData.ColorsProgramm.ActivationCaption : StaticData.ColorsProgramm.DeActivationCaption;
-            e.Graphics.FillRectangle(new SolidBrush(col), new Rectangle(0, 0, this.Width, heightCaption));
+            using Brush fon = new SolidBrush(col);
+            e.Graphics.FillRectangle(fon, new Rectangle(0, 0, this.Width, heightCaption));
             //Отрисоываем текст
             string text = "";
             if (CurrentBlock.Type== BlockExtension.EnTypeBlockExtension.BlockRele)
@@ -391,8 +393,10 @@ namespace Vektor201.MyControls.ReleList
             {
                 text = $"ДКП (адрес №{CurrentBlock.Address})";
             }
-            e.Graphics.DrawString(text, new Font(this.Font.FontFamily, 11, FontStyle.Bold), new SolidBrush(Color.Black), new PointF(3, 5));
-            e.Graphics.DrawRectangle(GetColorBorder(), new Rectangle(1, 1, this.Width - 2, this.Height - 2));
+            using Font font = new Font(this.Font.FontFamily, 11, FontStyle.Bold);
+            using Pen border = GetColorBorder();
+            e.Graphics.DrawString(text, font, Brushes.Black, new PointF(3, 5));
+            e.Graphics.DrawRectangle(border, new Rectangle(1, 1, this.Width - 2, this.Height - 2));
             FlagLoadTrue();
         }
 

@@ -84,7 +84,8 @@ namespace Vektor201.MyControls.KeyList
 
         public void ReDrawItem()
         {
-            PaintEventArgs e = new PaintEventArgs(CreateGraphics(), new Rectangle());
+            using Graphics graphics = CreateGraphics();
+            PaintEventArgs e = new PaintEventArgs(graphics, new Rectangle());
             UsItemKeyList_Paint(this, e);
         }
 
@@ -109,19 +110,21 @@ namespace Vektor201.MyControls.KeyList
             string strNumber = CurrentKey.Number.ToString();
             strNumber = strNumber + "   " + "ТМ Зоны: " + CurrentKey.GetMaskZoneToDisplay();
           
-            Font DrawFont = new Font(this.Font.FontFamily, 10);
+            using Font DrawFont = new Font(this.Font.FontFamily, 10);
+            using Brush fon = new SolidBrush(GetColorFon());
+            using Pen border = GetColorBorder();
 
-            e.Graphics.FillRectangle(new SolidBrush(GetColorFon()),
+            e.Graphics.FillRectangle(fon,
                          new Rectangle(0, 0, Width, Height));//фон ячейки
-            e.Graphics.DrawRectangle(GetColorBorder(),
+            e.Graphics.DrawRectangle(border,
                          new Rectangle(1, 1, Width - 2, Height - 2));//окруженная обводка
             panelEditDescription.BackColor = GetColorFon();
 
-            e.Graphics.DrawString(strNumber, DrawFont, new SolidBrush(Color.Black), new Point(10, shiftZone));
+            e.Graphics.DrawString(strNumber, DrawFont, Brushes.Black, new Point(10, shiftZone));
 
             if (!panelEditDescription.Visible)
             {
-                e.Graphics.DrawString("Владелец: " + CurrentKey.Description, DrawFont, new SolidBrush(Color.Black), new Point(10, shiftDescription));
+                e.Graphics.DrawString("Владелец: " + CurrentKey.Description, DrawFont, Brushes.Black, new Point(10, shiftDescription));
             }
 
             FlagLoadTrue();

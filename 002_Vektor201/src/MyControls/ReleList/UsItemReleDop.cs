@@ -132,18 +132,21 @@ namespace Vektor201.MyControls.ReleList
 
         private void UsItemReleDop_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.FillRectangle(new SolidBrush(GetColorFon()), new Rectangle(0, 0, Width, Height));
-            e.Graphics.DrawRectangle(GetColorBorder(), new Rectangle(1, 1, Width - 2, Height - 2));
+            using Brush fon = new SolidBrush(GetColorFon());
+            using Pen border = GetColorBorder();
+            e.Graphics.FillRectangle(fon, new Rectangle(0, 0, Width, Height));
+            e.Graphics.DrawRectangle(border, new Rectangle(1, 1, Width - 2, Height - 2));
 
             if (!panelEdit.Visible)
             {
-                Font font = new Font(new FontFamily("Microsoft Sans Serif"), 8);
-                e.Graphics.DrawString("Контролировать линию ТМ : " + (CurrentBlock.ControlLineTM == false ? "Да" : "Нет"), font, new SolidBrush(Color.Black), new Point(10, 3));
-                e.Graphics.DrawString("Конфигурация адресной линии : " + (CurrentBlock.ControlLineAdress == false ? "Кольцо" : "Лучи"), font, new SolidBrush(Color.Black), new Point(10, 15));
+                using FontFamily family = new FontFamily("Microsoft Sans Serif");
+                using Font font = new Font(family, 8);
+                e.Graphics.DrawString("Контролировать линию ТМ : " + (CurrentBlock.ControlLineTM == false ? "Да" : "Нет"), font, Brushes.Black, new Point(10, 3));
+                e.Graphics.DrawString("Конфигурация адресной линии : " + (CurrentBlock.ControlLineAdress == false ? "Кольцо" : "Лучи"), font, Brushes.Black, new Point(10, 15));
 
-                e.Graphics.DrawString("Вход №1 : " + (CurrentBlock.OutDKP.Out1 == true ? "Да" : "Нет"), font, new SolidBrush(Color.Black), new Point(10, 28));
-                e.Graphics.DrawString("Вход №2 : " + (CurrentBlock.OutDKP.Out2 == true ? "Да" : "Нет"), font, new SolidBrush(Color.Black), new Point(10, 43));
-                e.Graphics.DrawString("Вход (Неисправность РИП) : " + (CurrentBlock.OutDKP.Out3 == true ? "Да" : "Нет"), font, new SolidBrush(Color.Black), new Point(10, 58));
+                e.Graphics.DrawString("Вход №1 : " + (CurrentBlock.OutDKP.Out1 == true ? "Да" : "Нет"), font, Brushes.Black, new Point(10, 28));
+                e.Graphics.DrawString("Вход №2 : " + (CurrentBlock.OutDKP.Out2 == true ? "Да" : "Нет"), font, Brushes.Black, new Point(10, 43));
+                e.Graphics.DrawString("Вход (Неисправность РИП) : " + (CurrentBlock.OutDKP.Out3 == true ? "Да" : "Нет"), font, Brushes.Black, new Point(10, 58));
             }
         }
 

@@ -170,11 +170,14 @@ namespace Vektor201.MyControls.ReleList
 
         private void UsItemReleList_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.FillRectangle(new SolidBrush(Select ? Color.FromArgb(244, 204, 204) : Color.Transparent), new Rectangle(0, 0, Width, Height));
-            e.Graphics.DrawRectangle(Select ? new Pen(Color.Black, 2) : new Pen(Color.Gray, 1), new Rectangle(1, 1, Width - 2, Height - 2));
+            using Brush fon = new SolidBrush(Select ? Color.FromArgb(244, 204, 204) : Color.Transparent);
+            using Pen border = Select ? new Pen(Color.Black, 2) : new Pen(Color.Gray, 1);
+            e.Graphics.FillRectangle(fon, new Rectangle(0, 0, Width, Height));
+            e.Graphics.DrawRectangle(border, new Rectangle(1, 1, Width - 2, Height - 2));
 
-            Font font = new Font(new FontFamily("Microsoft Sans Serif"), 8);
-            Brush brush = new SolidBrush(Color.Black);
+            using FontFamily family = new FontFamily("Microsoft Sans Serif");
+            using Font font = new Font(family, 8);
+            Brush brush = Brushes.Black;
             e.Graphics.DrawString("Выход №" + CurrentRele.NumberToModule + " : " + CurrentRele.DisplayType(), font, brush, new Point(10, 3));
             if (!panelEdit.Visible)
             {

@@ -87,7 +87,8 @@ namespace Vektor201.MyControls.DeviceList
 
     public void ReDrawItem()
     {
-      PaintEventArgs e = new PaintEventArgs(CreateGraphics(), new Rectangle());
+      using Graphics graphics = CreateGraphics();
+      PaintEventArgs e = new PaintEventArgs(graphics, new Rectangle());
       UsItemDeviceList_Paint(this, e);
     }
 
@@ -115,20 +116,22 @@ namespace Vektor201.MyControls.DeviceList
       string nameDevice = $"{CurrentDevice.NumberDevice}.  {Device.StaticDevice.ConvertTypeToName(CurrentDevice.Type)}";
 
       nameDevice = nameDevice + $"   Зона: {(CurrentDevice.NumberZone == 50 ? "Оповещения" : CurrentDevice.NumberZone.ToString())}";
-      Font drawFont = new Font(Font.FontFamily, 10);
+      using Font drawFont = new Font(Font.FontFamily, 10);
+      using Brush fon = new SolidBrush(GetColorFon());
+      using Pen border = GetColorBorder();
 
 
       int yLocationText = (Height / 2);
       int heigthLabelText = (int)e.Graphics.MeasureString(nameDevice, drawFont).Height / 2;
 
-      e.Graphics.FillRectangle(new SolidBrush(GetColorFon()), new Rectangle(0, 0, Width, Height));
+      e.Graphics.FillRectangle(fon, new Rectangle(0, 0, Width, Height));
       panelEditDescription.BackColor = GetColorFon();
-      e.Graphics.DrawRectangle(GetColorBorder(), new Rectangle(1, 1, Width - 2, Height - 2));
-      e.Graphics.DrawString(nameDevice, drawFont, new SolidBrush(Color.Black), new Point(10, shiftZone));
+      e.Graphics.DrawRectangle(border, new Rectangle(1, 1, Width - 2, Height - 2));
+      e.Graphics.DrawString(nameDevice, drawFont, Brushes.Black, new Point(10, shiftZone));
 
       if (!panelEditDescription.Visible)
       {
-        e.Graphics.DrawString("Описание: " + CurrentDevice.Description, drawFont, new SolidBrush(Color.Black), new Point(10, shiftDescription));
+        e.Graphics.DrawString("Описание: " + CurrentDevice.Description, drawFont, Brushes.Black, new Point(10, shiftDescription));
       }
 
       FlagLoadTrue();

@@ -72,7 +72,7 @@ namespace Vektor201.MyControls.PanelZone
                 text = (CurrentZone.Number == 20) ? "Оповещения" : CurrentZone.Number.ToString();
             }
 
-            Font f = new Font(Font.FontFamily, 15);
+            using Font f = new Font(Font.FontFamily, 15);
 
             int x = Width / 2 - (int)e.Graphics.MeasureString(text, f).Width / 2;
             int y = Height / 2 - (int)e.Graphics.MeasureString(text, f).Height / 2;
@@ -81,9 +81,11 @@ namespace Vektor201.MyControls.PanelZone
 
             Color colorFont = CurrentZone.GetColorFont(Select);
 
-            e.Graphics.FillRectangle(new SolidBrush(colorFont), new Rectangle(0, 0, Width, Height));
-            e.Graphics.DrawRectangle(new Pen(CurrentZone.GetColorBorder(Select), 4), new Rectangle(0, 0, Width, Height));
-            e.Graphics.DrawString(text, f, new SolidBrush(Color.Black), new Point(x, y));
+            using Brush fon = new SolidBrush(colorFont);
+            using Pen border = new Pen(CurrentZone.GetColorBorder(Select), 4);
+            e.Graphics.FillRectangle(fon, new Rectangle(0, 0, Width, Height));
+            e.Graphics.DrawRectangle(border, new Rectangle(0, 0, Width, Height));
+            e.Graphics.DrawString(text, f, Brushes.Black, new Point(x, y));
         }
 
     }
