@@ -68,6 +68,9 @@ namespace Vektor201.Tests
             Assert.Equal(channel.MaskZone, output.MaskZoneTemp);
             UsBlockItemRele akp = BlockItem(StaticData.Pribor.Blocks.First(x => x.Address == 0));
             Assert.Equal(4, program.Do(() => akp.GetVisibleItemAll().Count));
+            UsItemReleDop settings = program.Do(() => akp.Controls.OfType<UsItemReleDop>().Single());
+            program.UserClick(settings);
+            Assert.True(settings.Select);
 
             program.UserClick(BlockItem(block));
             program.ClickBlock("contentBlockRele", "btDelDevice");

@@ -28,6 +28,11 @@ namespace Vektor201.Tests
         public void Zone_tactics_edited_and_saved_reach_the_zone_block_cancel_keeps_them()
         {
             program.ClickZone(3);
+            // панель зон при изменении размера рисуется заново, прежние зоны освобождаются
+            Control zones = program.Do(() => ProgramFixture.Get<Control>(program.Form, "UsPanelZone1"));
+            Control oldZone = program.Do(() => zones.Controls.OfType<MyControls.PanelZone.UsPanelZoneItem>().First());
+            program.Do(() => ProgramFixture.Call(zones, "OnResize", System.EventArgs.Empty));
+            Assert.True(oldZone.IsDisposed);
             program.ClickBlock("contentBlockTaktic", "btMoveDevice");
             program.Do(() =>
             {

@@ -176,7 +176,7 @@ namespace Vektor201.Tests
         /// <summary>
         /// Время компьютера в секундах unix, как его пишет в прибор PriborObj.GetTimeToArray
         /// </summary>
-        public static int LocalClock() => (int)new DateTimeOffset(DateTime.Now.AddHours(DateTimeOffset.Now.Offset.Hours), TimeSpan.Zero).ToUnixTimeSeconds();
+        public static int LocalClock() => (int)new DateTimeOffset(DateTime.Now.Add(DateTimeOffset.Now.Offset), TimeSpan.Zero).ToUnixTimeSeconds();
 
         public string LastMessage()
         {

@@ -102,8 +102,8 @@ namespace Vektor201
         }
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            ChangeModeNoProgramming();
             e.Cancel = exitForm(true);
+            if (!e.Cancel) { ChangeModeNoProgramming(); StaticData.usbObject.SendPacket(); }
         }
 
         private void Form1_Resize(object sender, EventArgs e)
@@ -335,7 +335,7 @@ namespace Vektor201
             {                
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    FileStream fstr = new FileStream(openFileDialog1.FileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                    FileStream fstr = new FileStream(openFileDialog1.FileName, FileMode.OpenOrCreate, FileAccess.Read);
                     byte[] dataFile = new byte[fstr.Length];
                     fstr.Read(dataFile, 0, (int)fstr.Length);
                     fstr.Close();
@@ -1202,7 +1202,7 @@ namespace Vektor201
             contentBlockKey.DeEditControl();
             try
             {
-                if (StaticData.OldClickDevice == null)
+                if (StaticData.OldClickKey == null)
                 {
                     usKeyList1.ActivationItemsFirst();
                     UsPanelZone1.ActivationFirstSelect();
@@ -1243,7 +1243,7 @@ namespace Vektor201
             contentBlockKey.DeEditControl();
             try
             {
-                if (StaticData.OldClickDevice == null)
+                if (StaticData.OldClickKey == null)
                 {
                     usKeyList1.ActivationItemsFirst();
                     if (usKeyList1.GetSelectItemFirst() != null)

@@ -149,14 +149,13 @@ namespace Vektor201
 
         public bool IsZoneToRele(byte[] maskZone)
         {
-            for (int i = 0; i < maskZone.Length; i++)
+            for (int i = 0; i < System.Math.Min(maskZone.Length, MaskZone.Length) * 8; i++)
             {
                 int index = i / 8;
                 int indexBit = i - (index * 8); //остаток от деления определяет значение в байте
                 if (BitOperation.GetValueFromByte(maskZone[index], indexBit, 1) == 1)
                 {
                     if (BitOperation.GetValueFromByte(MaskZone[index], indexBit, 1) == 1) return true;
-                    else return false;
                 }
             }
             return false;

@@ -75,11 +75,11 @@ namespace Vektor201
 
         public void FakeData()
         {
-            DelayOutAllow = System.Convert.ToBoolean(StaticData.r.Next(1));
-            FaultZone = System.Convert.ToBoolean(StaticData.r.Next(1));
-            AlarmButton = System.Convert.ToBoolean(StaticData.r.Next(1));
-            AutoTake = System.Convert.ToBoolean(StaticData.r.Next(1));
-            LedDisconnect = System.Convert.ToBoolean(StaticData.r.Next(1));
+            DelayOutAllow = System.Convert.ToBoolean(StaticData.r.Next(2));
+            FaultZone = System.Convert.ToBoolean(StaticData.r.Next(2));
+            AlarmButton = System.Convert.ToBoolean(StaticData.r.Next(2));
+            AutoTake = System.Convert.ToBoolean(StaticData.r.Next(2));
+            LedDisconnect = System.Convert.ToBoolean(StaticData.r.Next(2));
             DelayOut = StaticData.r.Next(255);
             DelayFaultZone = StaticData.r.Next(255);
         }

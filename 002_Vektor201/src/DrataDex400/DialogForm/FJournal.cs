@@ -115,6 +115,7 @@ namespace DrataDex400.DialogForm
 
     private void FJournal_FormClosing(object sender, FormClosingEventArgs e)
     {
+      timerGetTime.Dispose();
       StaticData.usbObject.ClearQueue();
     }
 
@@ -137,23 +138,23 @@ namespace DrataDex400.DialogForm
       {
         isUpdateFilter = false;
 
-        if (listItems.Count > 1)
+        if (listItems?.Count > 1)
         {
           dtpLeft.MinDate = new DateTime(2000, 1, 1);
           dtpLeft.Value = listItems[listItems.Count - 1].Time;
           dtpLeft.MinDate = listItems[listItems.Count - 1].Time;
 
-          dtpRight.MaxDate = DateTime.Now;
+          dtpRight.MaxDate = DateTimePicker.MaximumDateTime;
           dtpRight.Value = listItems[0].Time;
           dtpRight.MaxDate = listItems[0].Time;
         }
-        else if (listItems.Count == 1)
+        else if (listItems?.Count == 1)
         {
           dtpLeft.MinDate = new DateTime(2000, 1, 1);
           dtpLeft.Value = listItems[0].Time;
           dtpLeft.MinDate = listItems[0].Time;
 
-          dtpRight.MaxDate = DateTime.Now;
+          dtpRight.MaxDate = DateTimePicker.MaximumDateTime;
           dtpRight.Value = listItems[0].Time;
           dtpRight.MaxDate = listItems[0].Time;
         }
@@ -524,8 +525,10 @@ namespace DrataDex400.DialogForm
           }
         }
       }
-      catch
+      catch (Exception ex)
       {
+        WriteLog.WriteText(ex.Message);
+        progressBar1.Visible = false;
       }
     }
 
@@ -558,7 +561,7 @@ namespace DrataDex400.DialogForm
           start = lastEvent - CountEventBtClick + 1;
           finish = lastEvent;
 
-          countBackup = finish - start;
+          countBackup = finish - start + 1;
           ForGeneratedPacketInterval(start, finish);
         }
         else
@@ -570,7 +573,7 @@ namespace DrataDex400.DialogForm
 
             start = 1;
             finish = lastEvent;
-            countBackup = finish - start;
+            countBackup = finish - start + 1;
 
             ForGeneratedPacketInterval(start, finish);
           }
@@ -578,14 +581,14 @@ namespace DrataDex400.DialogForm
           {
             start = 1;
             finish = lastEvent;
-            countBackup = finish - start;
+            countBackup = finish - start + 1;
             ForGeneratedPacketInterval(start, finish);
 
 
             start = 2000 - (CountEventBtClick - lastEvent - 1);
             finish = 2000;
 
-            countBackup += (finish - start);
+            countBackup += (finish - start + 1);
             ForGeneratedPacketInterval(start, finish);
           }
         }
@@ -651,7 +654,7 @@ namespace DrataDex400.DialogForm
 
     private void btSaveToFile_Click(object sender, EventArgs e)
     {
-      SelectTypeFile dialog = new SelectTypeFile();
+      using SelectTypeFile dialog = new SelectTypeFile();
 
       if (dialog.ShowDialog() == DialogResult.OK)
       {

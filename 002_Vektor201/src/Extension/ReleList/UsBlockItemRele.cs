@@ -85,8 +85,8 @@ namespace Vektor201.MyControls.ReleList
             int height = heightCaption + 2;
             SetVisibleBlock();
             //Убираем каналы и панель, отрисованные ранее
-            foreach (var x in this.Controls.OfType<UsItemReleList>().ToList()) this.Controls.Remove(x);
-            foreach (var x in this.Controls.OfType<UsItemReleDop>().ToList()) this.Controls.Remove(x);
+            foreach (var x in this.Controls.OfType<UsItemReleList>().ToList()) x.Dispose();
+            foreach (var x in this.Controls.OfType<UsItemReleDop>().ToList()) x.Dispose();
             //Если панель не пустая, значит отображаем и реле
             if (ListChannel.Count != 0)
             {

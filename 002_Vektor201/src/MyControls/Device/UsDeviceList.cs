@@ -50,7 +50,7 @@ namespace Vektor201.MyControls.DeviceList
 
             //Удалим устройские итемы из контрола
             for (var i = Controls.Count - 1; i >= 0; i--)
-                if (Controls[i] is UsItemDeviceList) Controls.Remove(Controls[i]);
+                if (Controls[i] is UsItemDeviceList item) { StaticData.ListLoadBool?.Remove(item.flagLoad); item.Dispose(); }
 
 
             for (var i = ListDevice.Count - 1; i >= 0; i--)
@@ -78,6 +78,8 @@ namespace Vektor201.MyControls.DeviceList
         {
             if (IsEdit)
             {
+                if (!((UsItemDeviceList)sender).Select && ModifierKeys != Keys.Control) DeSelectAll();
+                ((UsItemDeviceList)sender).ActivateItem();
                 ((UsItemDeviceList)sender).DoDragDrop(GetSelectItemAll(), DragDropEffects.Move);
             }
             if (ModifierKeys != Keys.Control)

@@ -44,7 +44,7 @@ namespace Vektor201.MyControls.KeyList
 
             //Удалим итемы ключей из контрола
             for (var i = Controls.Count - 1; i >= 0; i--)
-                if (Controls[i] is UsItemKeyList) Controls.Remove(Controls[i]);
+                if (Controls[i] is UsItemKeyList item) { StaticData.ListLoadBool?.Remove(item.flagLoad); item.Dispose(); }
 
             for (var i = ListKey.Count - 1; i >= 0; i--)
             {
@@ -82,7 +82,7 @@ namespace Vektor201.MyControls.KeyList
         }
         private void SetVisibleNoItems()
         {
-            if (Controls.OfType<UsItemKeyList>().ToList().Where(x => x.Visible).ToList().Count == 0)
+            if (Controls.OfType<UsItemKeyList>().ToList().Where(x => !x.VisibleHide && !x.CurrentKey.IsDelete()).ToList().Count == 0)
             {
                 labNoItems.Visible = true;
             }

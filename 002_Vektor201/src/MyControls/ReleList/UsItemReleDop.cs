@@ -346,6 +346,7 @@ namespace Vektor201.MyControls.ReleList
             this.Controls.Add(this.panelEdit);
             this.Name = "UsItemReleDop";
             this.Size = new System.Drawing.Size(606, 116);
+            this.Click += new System.EventHandler(this.UsItemReleDop_Click);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.UsItemReleDop_Paint);
             this.gbControlOut.ResumeLayout(false);
             this.gbControlOut.PerformLayout();

@@ -66,7 +66,7 @@ namespace Vektor201.FormIntegrated
     }
     public void DrawForm()
     {
-      panelItems.Controls.Clear();
+      foreach (Control control in panelItems.Controls.Cast<Control>().ToList()) control.Dispose();
       List<Device> listD = StaticData.Pribor.GetDeviceNoDelete();
       for (int i = listD.Count - 1; i >= 0; i--)
       {
@@ -175,7 +175,7 @@ namespace Vektor201.FormIntegrated
 
     private void btSaveToFile_Click(object sender, EventArgs e)
     {
-      SelectTypeFile selectSave = new SelectTypeFile();
+      using SelectTypeFile selectSave = new SelectTypeFile();
       if (selectSave.ShowDialog() == DialogResult.OK)
       {
         switch (selectSave.TypeFile)

@@ -112,7 +112,7 @@ namespace Vektor201
         public byte[] GetTimeToArray()
         {
             var timeOffset = new DateTimeOffset(DTime);
-            var t = DTime.AddHours(timeOffset.Offset.Hours);
+            var t = DTime.Add(timeOffset.Offset);
             timeOffset = new DateTimeOffset(t);
             long unixTime = 0;
             try

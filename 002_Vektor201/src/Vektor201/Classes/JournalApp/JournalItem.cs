@@ -165,7 +165,7 @@ namespace Vektor201
 
             byte[] number = new byte[2];
             Array.Copy(data, 0, number, 0, number.Length);
-            Number = BitConverter.ToInt16(number, 0);
+            Number = BitConverter.ToUInt16(number, 0);
             Event = data[2]; //EventType
             NumberZoneEvent = data[3]; //NumberOfZone
             SourceCodeValue = data[4]; //SourceCodeValue
@@ -742,7 +742,7 @@ namespace Vektor201
         private void SetZoneToMask(int zone)
         {
             if (zone == 0) { return; }
-            if (zone >= MaskZone.Length * 8) { return; }
+            if (zone > MaskZone.Length * 8) { return; }
             BitArray bits = new BitArray(MaskZone);
             bits.Set(zone - 1, true);
             bits.CopyTo(MaskZone, 0);
@@ -810,7 +810,7 @@ namespace Vektor201
             if (Error) { return false; }
             bool filterType = false;
             bool filterVisible = false;
-            DateTime dt1 = new DateTime(tFilter.dateLeft.Year, tFilter.dateLeft.Month, tFilter.dateLeft.Day, 0, 0, 1);
+            DateTime dt1 = new DateTime(tFilter.dateLeft.Year, tFilter.dateLeft.Month, tFilter.dateLeft.Day, 0, 0, 0);
             DateTime dt2 = new DateTime(tFilter.dateRight.Year, tFilter.dateRight.Month, tFilter.dateRight.Day, 23, 59, 59);
             if (Time < dt1 || Time > dt2) { return false; }
             switch (TypeEvent)

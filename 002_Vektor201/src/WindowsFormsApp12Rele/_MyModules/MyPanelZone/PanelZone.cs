@@ -81,7 +81,7 @@ namespace Vektor201.MyControls.PanelZone
                 return;
             }
 
-            this.Controls.Clear();
+            foreach (Control control in this.Controls.Cast<Control>().ToList()) control.Dispose();
 
             int countColW = StaticData.CountZone == 50 ? 10 : 6;
             int countColH = StaticData.CountZone == 50 ? 5 : 4;
@@ -272,7 +272,7 @@ namespace Vektor201.MyControls.PanelZone
         public void DeActivationItemNumber(int numberZone)
         {
             UsPanelZoneItem item = Controls.OfType<UsPanelZoneItem>().FirstOrDefault(x => x.CurrentZone.Number == numberZone);
-            item.DeActivationItem();
+            item?.DeActivationItem();
 
             ChangeCountItems?.Invoke();
         }

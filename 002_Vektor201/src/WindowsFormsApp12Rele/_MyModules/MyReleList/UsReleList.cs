@@ -41,6 +41,7 @@ namespace Vektor201.MyControls.ReleList
             ListBlocks = listBlocks;
             ListChannel = listChannel;
 
+            foreach (UsBlockItemRele block in Controls.OfType<UsBlockItemRele>().ToList()) { StaticData.ListLoadBool?.Remove(block.flagLoad); block.Dispose(); }
             Controls.Clear();
 
             for (int i = ListBlocks.Count - 1; i > 0; i--)
@@ -101,7 +102,7 @@ namespace Vektor201.MyControls.ReleList
                 }
                 else
                 {
-                    listChannelDop = ListChannel.Where(xx => xx.NumberModule == canal.CurrentBlock.Address).ToList();
+                    listChannelDop = ListChannel.Where(xx => xx.NumberModule == canal.CurrentBlock.Address && xx.IsDelete() == false).ToList();
                 }
 
                 canal.DrawForm(canal.CurrentBlock, listChannelDop);
