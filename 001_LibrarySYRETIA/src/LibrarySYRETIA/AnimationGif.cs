@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Threading;
 using System.Windows.Forms;
+using LibrarySYRETIA.Controls;
 
 namespace LibrarySYRETIA
 {
@@ -23,8 +23,7 @@ namespace LibrarySYRETIA
         public int FrameRate { get; set; } = 100;
 
         System.Threading.Timer timer;                                          
-        object stateTimer;                                   
-        void CallBackTimer(object stateaInfo)
+        void CallBackTimer(object stateInfo)
         {
             if (!IsHandleCreated || IsDisposed)
                 return;
@@ -32,39 +31,34 @@ namespace LibrarySYRETIA
             if (gifImage != null)
             {
                 
-                var action = new Action(() =>
-                {
-                    GetNextFrame().Dispose();
-                });
-
-                BeginInvoke(action);
+                BeginInvoke(new Action(() => GetNextFrame().Dispose()));
 
                panel.Invalidate();
             }
         }
 
-        LibrarySYRETIA.Controls.GraphPanel panel;
+        GraphPanel panel;
 
         public AnimationGif(Image image)
         { 
             gifImage = image;
-            LoadProcedutes();
+            LoadProcedures();
         }
 
         public AnimationGif(string path)
         {
             gifImage = GetImageByPath(path);
-            LoadProcedutes();
+            LoadProcedures();
         }
 
-        void LoadProcedutes()
+        void LoadProcedures()
         {
-            panel = new LibrarySYRETIA.Controls.GraphPanel();
+            panel = new GraphPanel();
             panel.Paint += Panel_Paint;
             panel.BackgroundImageLayout = ImageLayout.Stretch;
             panel.Dock = DockStyle.Fill;
             Controls.Add(panel);
-            GifImage();
+            ReadFrameCount();
         }
 
         private void Panel_Paint(object sender, PaintEventArgs e)
@@ -76,7 +70,7 @@ namespace LibrarySYRETIA
         public void Start()
         {
             timer?.Dispose();
-            timer = new System.Threading.Timer(new System.Threading.TimerCallback(CallBackTimer), stateTimer, 0, FrameRate);
+            timer = new System.Threading.Timer(CallBackTimer, null, 0, FrameRate);
         }
 
         public void Stop()
@@ -93,10 +87,10 @@ namespace LibrarySYRETIA
 
         Image GetImageByPath(string path)
         {
-            return System.Drawing.Image.FromFile(path);
+            return Image.FromFile(path);
         }
 
-        void GifImage()
+        void ReadFrameCount()
         {
 
             dimension = new FrameDimension(gifImage.FrameDimensionsList[0]);
@@ -119,8 +113,7 @@ namespace LibrarySYRETIA
                     currentFrame = 0;
                 }
             }
-            Image image = GetFrame(currentFrame);
-            return image;
+            return GetFrame(currentFrame);
         }
 
      
