@@ -2254,7 +2254,7 @@ namespace Vektor201
                         setIntervalDisconnect = 15000;
                     else setIntervalDisconnect = 3000;
 
-                    if (Debugging.TimeIntreval(StaticData.usbObject.RecievedTime) > setIntervalDisconnect && StaticData.usbObject.Usb != null)
+                    if (Debugging.TimeInterval(StaticData.usbObject.RecievedTime) > setIntervalDisconnect && StaticData.usbObject.Usb != null)
                     {
                         StaticData.usbObject.Device_OnDisConnected(StaticData.usbObject.Usb, new EventArgs());
                     }                 

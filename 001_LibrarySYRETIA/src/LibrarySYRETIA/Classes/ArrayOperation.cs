@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Text;
 
 namespace LibrarySYRETIA.Classes
@@ -49,7 +48,7 @@ namespace LibrarySYRETIA.Classes
             string text = "";
             for (int i = 0; i < data.Length; i++)
             {
-                text += (data[i]).ToString("X2").ToString();
+                text += data[i].ToString("X2");
                 if (i != data.Length - 1)
                 {
                     text += separate;
@@ -76,7 +75,7 @@ namespace LibrarySYRETIA.Classes
         }
 
         /// <summary>
-        /// Конвертирует массив байт в Ascii строку останавливаясь 6х значениях 0 и 255
+        /// Конвертирует массив байт в Ascii строку останавливаясь на значениях 0 и 255
         /// </summary>
         public static string AsciiArrayToStringNo255And0(byte[] ascii)
         {
@@ -100,20 +99,20 @@ namespace LibrarySYRETIA.Classes
         public static byte[] ToAsciiArray(this string str)
         {
             if (str == null) str = "";
-            byte[] arr = new System.Text.ASCIIEncoding().GetBytes(str);
+            byte[] arr = new ASCIIEncoding().GetBytes(str);
             str = str.Replace("Ё", "Е");
             str = str.Replace("ё", "е");
             for (int i = 0; i < str.Length; i++)
             {
                 int d = Char.ConvertToUtf32(str, i);
                 if (d >= 0x401 && d <= 0x451)
-                    arr[i] = (byte)(Char.ConvertToUtf32(str, i) - 0x350);
-                else arr[i] = (byte)Char.ConvertToUtf32(str, i);
+                    arr[i] = (byte)(d - 0x350);
+                else arr[i] = (byte)d;
             }
             return arr;
         }
 
-        public static string ConvertMaskBitToString(byte[] data, int countByte)
+        public static string ConvertMaskBitToString(byte[] data, int countBit)
         {
             string text = "";
             int count = 1;
@@ -121,7 +120,7 @@ namespace LibrarySYRETIA.Classes
             {
                 for (int i = 0; i <= 7; i++)
                 {
-                    if (count <= countByte && BitOperation.GetValueFromByte(b, i, 1) == 1)
+                    if (count <= countBit && BitOperation.GetValueFromByte(b, i, 1) == 1)
                         text += count + ",";
                     count++;
                 }

@@ -26,8 +26,7 @@ namespace LibrarySYRETIA.Classes
         /// <returns>Значение со смещением и примененой маской</returns>
         public static int GetValueFromByte(int b, int shiftCountBit, int mask = 1)
         {
-            int t = (b >> shiftCountBit) & mask;
-            return t;
+            return (b >> shiftCountBit) & mask;
         }
 
         /// <summary>

@@ -7,9 +7,9 @@ namespace LibrarySYRETIA.Classes
         /// <summary>
         /// Возвращает время в милисекундах  прошедших с начала
         /// </summary>
-        public static long TimeIntreval(DateTime start)
+        public static long TimeInterval(DateTime start)
         {
-            return  (long)(DateTime.Now - start).TotalMilliseconds;           
+            return (long)(DateTime.Now - start).TotalMilliseconds;           
         }
     }
 }

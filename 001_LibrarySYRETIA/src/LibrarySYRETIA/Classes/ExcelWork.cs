@@ -21,9 +21,7 @@ namespace LibrarySYRETIA.Classes
         {
             DataTable result = new DataTable();
             using TextReader tr = new StreamReader(fileName, Encoding.GetEncoding(1251));
-            string line = "";
-
-            line = tr.ReadLine();
+            string line = tr.ReadLine();
 
             string[] ls = line?.Split(separator) ?? new string[0];
 
@@ -45,7 +43,7 @@ namespace LibrarySYRETIA.Classes
 
                 DataRow dr = result.NewRow();
 
-                for (int j = 0; j < newLine.Length & j < result.Columns.Count; j++)
+                for (int j = 0; j < newLine.Length && j < result.Columns.Count; j++)
                 {
                     dr[j] = newLine[j];
                 }
@@ -60,7 +58,7 @@ namespace LibrarySYRETIA.Classes
         /// Экспортирует DataTable в CSV файл
         /// </summary>
         /// <param name="fileName">Путь и имя файла</param>
-        /// <param name="table">Таблица для эккспорта</param>
+        /// <param name="table">Таблица для экспорта</param>
         public static bool ExportToCSV(string fileName, DataTable table)
         {
 
@@ -90,8 +88,7 @@ namespace LibrarySYRETIA.Classes
                         tw.WriteLine(line.TrimEnd(separator));
                     }
                 }
-                fs.Close();
-                fs.Dispose(); return true;
+                return true;
             }
             return false;
         }

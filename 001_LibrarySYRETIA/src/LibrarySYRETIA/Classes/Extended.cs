@@ -17,12 +17,12 @@ namespace LibrarySYRETIA.Classes
 
         private static string GetDescriptionAttributeValue(Type typeValue, string strValue)
         {
-            var typeInfo = typeValue.GetField(strValue);
-            if (typeInfo == null)
+            var fieldInfo = typeValue.GetField(strValue);
+            if (fieldInfo == null)
                 return "Enum (" + strValue + ")";
 
             var attributes =
-                (DescriptionAttribute[])typeInfo.GetCustomAttributes(typeof(DescriptionAttribute), false);
+                (DescriptionAttribute[])fieldInfo.GetCustomAttributes(typeof(DescriptionAttribute), false);
 
             if (attributes.Any())
             {
@@ -41,12 +41,12 @@ namespace LibrarySYRETIA.Classes
         public static string GetShortDescription(this Enum value)
         {
             string strValue = value.ToString();
-            var typeInfo = value.GetType().GetField(strValue);
-            if (typeInfo == null)
+            var fieldInfo = value.GetType().GetField(strValue);
+            if (fieldInfo == null)
                 return "Enum (" + strValue + ")";
 
             var description
-                = (typeInfo.GetCustomAttributes(typeof(DescriptionAttribute), false)
+                = (fieldInfo.GetCustomAttributes(typeof(DescriptionAttribute), false)
                     as DescriptionAttribute[]).FirstOrDefault();
 
             if (description != null)

@@ -17,7 +17,7 @@ namespace LibrarySYRETIA.Classes
             cb.Items.Clear();
             for (int i = valueStart; i < valueEnd; i += step)
             {
-                string s = (i).ToString();
+                string s = i.ToString();
                 if (zeroText != "" && i == 0) s = zeroText;
                 NV nv = new NV(s, i);
                 cb.Items.Add(nv);
