@@ -85,7 +85,7 @@ namespace Vektor201
         /// </summary>
         private bool stopThread = true;
         /// <summary>
-        /// Му потока
+        /// Поток поиска устройства
         /// </summary>
         Thread threadFind;
         /// <summary>
@@ -93,7 +93,7 @@ namespace Vektor201
         /// </summary>
         void StartThread()
         {
-           threadFind = new Thread(ThteadUsb);
+           threadFind = new Thread(ThreadUsb);
            threadFind.Start();
            StaticData.usbObject.DataSend += new UsbObject.DelegateDataSend(UsbObject_DataSend);
            StaticData.usbObject.DataRecieved += new UsbObject.DelegateDataReceived(UsbObject_DataRecieved);
@@ -1999,7 +1999,7 @@ namespace Vektor201
         void InvokeLastPacketJournal(byte[] data)
         {
             if (journalForm != null)
-                journalForm.InvokLastPacket(data);
+                journalForm.InvokeLastPacket(data);
         } 
         void InvokePacketJournal(byte[] data, bool success = true)
         {
@@ -2227,7 +2227,7 @@ namespace Vektor201
         /// <summary>
         /// Обработчик который ищет устройство
         /// </summary>        
-        void  ThteadUsb()
+        void ThreadUsb()
         {
             while (true)
             {
@@ -2682,7 +2682,7 @@ namespace Vektor201
                     case UsbPacket.EnTypePacket.FlashResp:
                         StaticData.usbObject.SetSleepResendDefault();
                         if (ws != null)
-                            this.Invoke(new Action(() => ws.UpdaatePercent(currentPacket.Address4)));
+                            this.Invoke(new Action(() => ws.UpdatePercent(currentPacket.Address4)));
                         if (currentPacket.Address4 == StaticData.usbObject.LastSendPacket.Address4)
                         {
                             UsbPacket lastUsbPacket = (UsbPacket)StaticData.usbObject.listPacked.Peek();

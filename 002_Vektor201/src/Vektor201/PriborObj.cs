@@ -183,7 +183,7 @@ namespace Vektor201
                         }
                     }
                 }
-                else CreateCannalChannelRelePribor();
+                else CreateChannelRelePribor();
 
                 Blocks.Add(b);
             }
@@ -608,16 +608,16 @@ namespace Vektor201
 
         }
 
-        private void CreateCannalChannelRelePribor()
+        private void CreateChannelRelePribor()
         {
             ChannelConnection.Add(GetChannelConnectByParamm(0, 1, ChannelConnect.EnTypeChannelCommunication.ZoneSostFire));
             ChannelConnection.Add(GetChannelConnectByParamm(0, 2, ChannelConnect.EnTypeChannelCommunication.ZoneSostPuscNotificationOrFire));
             ChannelConnection.Add(GetChannelConnectByParamm(0, 3, ChannelConnect.EnTypeChannelCommunication.ZoneNoSostFault));
             ChannelConnection.Add(GetChannelConnectByParamm(0, 4, ChannelConnect.EnTypeChannelCommunication.ZonSostAlarm));
         }
-        private ChannelConnect GetChannelConnectByParamm(int numberModule, int NumberToModule, ChannelConnect.EnTypeChannelCommunication type)
+        private ChannelConnect GetChannelConnectByParamm(int numberModule, int numberToModule, ChannelConnect.EnTypeChannelCommunication type)
         {
-            var ch = new ChannelConnect { NumberModule = numberModule, NumberToModule = NumberToModule, Type = type };
+            var ch = new ChannelConnect { NumberModule = numberModule, NumberToModule = numberToModule, Type = type };
             ch.SetDefaultValue();
             return ch;
         }

@@ -100,7 +100,7 @@ namespace DrataDex400.DialogForm
 
     private void FJournal_Load(object sender, EventArgs e)
     {
-      CreateContrls();
+      CreateControls();
 
       timerGetTime.Interval = 5000;
       timerGetTime.Tick += TimerGetTime_Tick;
@@ -132,7 +132,7 @@ namespace DrataDex400.DialogForm
     }
 
     #region Работа с контролами
-    private void CreateContrls()
+    private void CreateControls()
     {
       try
       {
@@ -308,7 +308,7 @@ namespace DrataDex400.DialogForm
     private void DrawListItems()
     {
       DrawListItemsField = false;
-      CreateContrls();
+      CreateControls();
 
       if (listItems != null)
       {
@@ -361,7 +361,7 @@ namespace DrataDex400.DialogForm
       journalBlock1.UpdateForm(tf);
     }
 
-    private void UpdataTextBtMore()
+    private void UpdateTextBtMore()
     {
       if (CountEventBtClick > 0)
       {
@@ -438,7 +438,7 @@ namespace DrataDex400.DialogForm
       listItems = new List<JournalItem>();
 
       CountEventBtClick = Convert.ToInt32(count);
-      UpdataTextBtMore();
+      UpdateTextBtMore();
       
       StaticData.usbObject.AddPacket(UsbObjectHid.UsbPacket.EnTypePacket.LogGet, new byte[] { 0x00, 0x00 }, false);
       BlockForm();
@@ -458,7 +458,7 @@ namespace DrataDex400.DialogForm
       }
     }
 
-    public void InvokLastPacket(byte[] data)
+    public void InvokeLastPacket(byte[] data)
     {
       JournalItem jItem = new JournalItem(data);
       lastNumberEvent = jItem.Number;
@@ -477,7 +477,7 @@ namespace DrataDex400.DialogForm
           
           if (jItem.Number == 0)
           {
-            InvokLastPacket(data);
+            InvokeLastPacket(data);
             return;
           }
 

@@ -69,7 +69,7 @@ namespace DrataDex400.DialogForm
         /// <summary>
         /// Прибор записал пакет с адресом address4
         /// </summary>
-        public void UpdaatePercent(int address4)
+        public void UpdatePercent(int address4)
         {
             progressBar1.Value = Math.Min(address4 + SizeDataPacket, progressBar1.Maximum);
             if (progressBar1.Value == progressBar1.Maximum)
