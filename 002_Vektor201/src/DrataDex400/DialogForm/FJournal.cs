@@ -87,9 +87,9 @@ namespace DrataDex400.DialogForm
     private Button btClearJournal;
     private Timer timer1;
     private Label label1;
-    private Button button3;
-    private Button button2;
-    private Button button1;
+    private Button btLast500;
+    private Button btLast1000;
+    private Button btLastAll;
     private ProgressBar progressBar1;
     private CheckBox chbFire;
 
@@ -437,7 +437,7 @@ namespace DrataDex400.DialogForm
 
       listItems = new List<JournalItem>();
 
-      CountEventBtClick = Convert.ToInt32(count);
+      CountEventBtClick = count;
       UpdateTextBtMore();
       
       StaticData.usbObject.AddPacket(UsbObjectHid.UsbPacket.EnTypePacket.LogGet, new byte[] { 0x00, 0x00 }, false);
@@ -818,10 +818,10 @@ namespace DrataDex400.DialogForm
       this.label3 = new Label();
       this.label1 = new Label();
       this.groupBox1 = new GroupBox();
-      this.button3 = new Button();
+      this.btLast500 = new Button();
       this.btLast50 = new Button();
-      this.button2 = new Button();
-      this.button1 = new Button();
+      this.btLast1000 = new Button();
+      this.btLastAll = new Button();
       this.btLast100 = new Button();
       this.btLast200 = new Button();
       this.label4 = new Label();
@@ -1187,10 +1187,10 @@ namespace DrataDex400.DialogForm
       // 
       // groupBox1
       // 
-      this.groupBox1.Controls.Add(this.button3);
+      this.groupBox1.Controls.Add(this.btLast500);
       this.groupBox1.Controls.Add(this.btLast50);
-      this.groupBox1.Controls.Add(this.button2);
-      this.groupBox1.Controls.Add(this.button1);
+      this.groupBox1.Controls.Add(this.btLast1000);
+      this.groupBox1.Controls.Add(this.btLastAll);
       this.groupBox1.Controls.Add(this.btLast100);
       this.groupBox1.Controls.Add(this.btLast200);
       this.groupBox1.Dock = DockStyle.Top;
@@ -1200,16 +1200,16 @@ namespace DrataDex400.DialogForm
       this.groupBox1.TabIndex = 14;
       this.groupBox1.TabStop = false;
       // 
-      // button3
+      // btLast500
       // 
-      this.button3.Location = new Point(19, 48);
-      this.button3.Name = "button3";
-      this.button3.Size = new Size(41, 23);
-      this.button3.TabIndex = 0;
-      this.button3.Tag = "500";
-      this.button3.Text = "500";
-      this.button3.UseVisualStyleBackColor = true;
-      this.button3.Click += new EventHandler(this.btLastEvent_Click);
+      this.btLast500.Location = new Point(19, 48);
+      this.btLast500.Name = "btLast500";
+      this.btLast500.Size = new Size(41, 23);
+      this.btLast500.TabIndex = 0;
+      this.btLast500.Tag = "500";
+      this.btLast500.Text = "500";
+      this.btLast500.UseVisualStyleBackColor = true;
+      this.btLast500.Click += new EventHandler(this.btLastEvent_Click);
       // 
       // btLast50
       // 
@@ -1222,27 +1222,27 @@ namespace DrataDex400.DialogForm
       this.btLast50.UseVisualStyleBackColor = true;
       this.btLast50.Click += new EventHandler(this.btLastEvent_Click);
       // 
-      // button2
+      // btLast1000
       // 
-      this.button2.Location = new Point(71, 48);
-      this.button2.Name = "button2";
-      this.button2.Size = new Size(41, 23);
-      this.button2.TabIndex = 1;
-      this.button2.Tag = "1000";
-      this.button2.Text = "1000";
-      this.button2.UseVisualStyleBackColor = true;
-      this.button2.Click += new EventHandler(this.btLastEvent_Click);
+      this.btLast1000.Location = new Point(71, 48);
+      this.btLast1000.Name = "btLast1000";
+      this.btLast1000.Size = new Size(41, 23);
+      this.btLast1000.TabIndex = 1;
+      this.btLast1000.Tag = "1000";
+      this.btLast1000.Text = "1000";
+      this.btLast1000.UseVisualStyleBackColor = true;
+      this.btLast1000.Click += new EventHandler(this.btLastEvent_Click);
       // 
-      // button1
+      // btLastAll
       // 
-      this.button1.Location = new Point(120, 48);
-      this.button1.Name = "button1";
-      this.button1.Size = new Size(41, 23);
-      this.button1.TabIndex = 2;
-      this.button1.Tag = "2000";
-      this.button1.Text = "Все";
-      this.button1.UseVisualStyleBackColor = true;
-      this.button1.Click += new EventHandler(this.btLastEvent_Click);
+      this.btLastAll.Location = new Point(120, 48);
+      this.btLastAll.Name = "btLastAll";
+      this.btLastAll.Size = new Size(41, 23);
+      this.btLastAll.TabIndex = 2;
+      this.btLastAll.Tag = "2000";
+      this.btLastAll.Text = "Все";
+      this.btLastAll.UseVisualStyleBackColor = true;
+      this.btLastAll.Click += new EventHandler(this.btLastEvent_Click);
       // 
       // btLast100
       // 
