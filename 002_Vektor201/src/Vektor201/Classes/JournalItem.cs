@@ -181,14 +181,14 @@ namespace Vektor201
             DisplayString = EventParse();
         }
         /// <summary>
-        /// Конструктор журланого класса при ошибке
+        /// Конструктор журнального класса при ошибке
         /// </summary>
         public JournalItem()
         {
             Error = true;
         }
         /// <summary>
-        /// Этих событий будет быть источник
+        /// У этих событий есть источник
         /// </summary>
         private void SourceCodeTRUE()
         {
@@ -738,7 +738,7 @@ namespace Vektor201
         /// <summary>
         /// Установить зону в маску
         /// </summary>
-        /// <param name="zone">НОмер зоны</param>
+        /// <param name="zone">Номер зоны</param>
         private void SetZoneToMask(int zone)
         {
             if (zone == 0) { return; }
@@ -748,9 +748,9 @@ namespace Vektor201
             bits.CopyTo(MaskZone, 0);
         }
         /// <summary>
-        /// Установить зону в маску
+        /// Установить ключ в маску
         /// </summary>
-        /// <param name="key">НОмер ключа</param>
+        /// <param name="key">Номер ключа</param>
         private void SetKeyToMask(int key)
         {
             BitArray bits = new BitArray(MaskKey);
@@ -801,7 +801,7 @@ namespace Vektor201
         }
 
         /// <summary>
-        /// Вхождениев себе фильтра
+        /// Проходит ли событие фильтр
         /// </summary>
         /// <param name="tFilter"></param>
         /// <returns></returns>
@@ -854,8 +854,8 @@ namespace Vektor201
                     bool v = false;
                     if (SourceCodeType == SectionField.enTypeEllement.RR)
                     {
-                        int byteNumberHome_DEFAULT_DSPPIM_MASK_LINE_INDEX = (SourceCodeValue - 1) % 8;
-                        if (BitOperation.GetValueFromByte(tFilter.MaskDevice[(SourceCodeValue - 1) / 8], byteNumberHome_DEFAULT_DSPPIM_MASK_LINE_INDEX, 1) == 1)
+                        int bitIndex = (SourceCodeValue - 1) % 8;
+                        if (BitOperation.GetValueFromByte(tFilter.MaskDevice[(SourceCodeValue - 1) / 8], bitIndex, 1) == 1)
                         {
                             v = true;
                         }
