@@ -184,10 +184,8 @@ namespace Vektor201
             data[1] = (byte)NumberToModule;
             data[2] = (byte)Type;
             data[3] = (byte)(ArrayOperation.CompareTwoArray(MaskZone, new byte[MaskZone.Length]) ? 0 : 0x10);
-            byte[] dataTmp = new byte[2];
-            dataTmp = BitConverter.GetBytes(Delay);
+            byte[] dataTmp = BitConverter.GetBytes(Delay);
             Array.Copy(dataTmp, 0, data, 4, dataTmp.Length);
-            dataTmp = new byte[2];
             dataTmp = BitConverter.GetBytes(TimeWork);
             Array.Copy(dataTmp, 0, data, 6, dataTmp.Length);
             if (!RefToZone) ArrayOperation.FillByteArrayValue(MaskZone, 0);

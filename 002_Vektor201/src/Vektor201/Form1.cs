@@ -2055,7 +2055,7 @@ namespace Vektor201
             {
                 Array.Copy(data, 4, buf, 0, buf.Length);
             }
-            stateForm.UpdateItemFromListDeviceReadB(buf[0], (int)buf[1], (byte)buf[2], lastData, error);            
+            stateForm.UpdateItemFromListDeviceReadB(buf[0], buf[1], buf[2], lastData, error);            
         }
 
         void DelDevice()
@@ -2506,7 +2506,7 @@ namespace Vektor201
                         if (StaticData.usbObject.LastSendPacket.Cmd == UsbPacket.EnTypePacket.AKP &&
                             StaticData.usbObject.LastSendPacket.CmdCommand == UsbPacket.EnTypePacketCommand.CMD_AKP_APPLY)
                         {
-                            StaticData.Pribor.ListNoApplyDevice.Add((int)StaticData.usbObject.LastSendPacket.Data[0]);
+                            StaticData.Pribor.ListNoApplyDevice.Add(StaticData.usbObject.LastSendPacket.Data[0]);
                             PacketOkDelete();
                             if (StaticData.usbObject.LastSendPacket.Data[0] == LastPackedForUpdateInterfice.Data[0])
                                 this.BeginInvoke(new Action(() => InvokeLastPacketConfiguration()));

@@ -201,7 +201,6 @@ namespace DrataDex400.DialogForm
     private void cbGroup_CheckedChanged(object sender, EventArgs e)
     {
       string s = ((CheckBox)sender).Name;
-      bool ch = ((CheckBox)sender).Checked;
 
       if (s == "cbGroupZone")
       {
@@ -764,7 +763,7 @@ namespace DrataDex400.DialogForm
       if (StaticData.CountCMDforPercent <= 0)
         return;
 
-      int progress = (int)(((decimal)countGetEvent / (decimal)StaticData.CountCMDforPercent) * 100);
+      int progress = (int)(((decimal)countGetEvent / StaticData.CountCMDforPercent) * 100);
       
       if (progress >= 0 && progress <= 100)
       {

@@ -6,7 +6,7 @@ using System;
 
 namespace Vektor201
 {
-/// <summary>
+    /// <summary>
     /// Класс описывающий блок расширения пульта
     /// </summary>
     public class BlockExtension

@@ -88,7 +88,7 @@ namespace Vektor201
                                 }
                                 else
                                 {
-                                    str += state.Name + ": " + ((double)state.ValueParamm * 0.1) + "kOm" + (isN ? "\n" : "; ");
+                                    str += state.Name + ": " + (state.ValueParamm * 0.1) + "kOm" + (isN ? "\n" : "; ");
                                 }
                             }
                             break;
@@ -119,7 +119,7 @@ namespace Vektor201
                         case Device.EnTypeDevice.O_SIREN:
                         case Device.EnTypeDevice.O_R:
                             {
-                                str += state.Name + ": " + (decimal)0.03 * (decimal)state.ValueParamm + "В" + (isN ? "\n" : "; ");
+                                str += state.Name + ": " + (decimal)0.03 * state.ValueParamm + "В" + (isN ? "\n" : "; ");
                             }
                             break;
                     }

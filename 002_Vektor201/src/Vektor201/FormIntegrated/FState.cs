@@ -41,13 +41,13 @@ namespace Vektor201.FormIntegrated
       StaticData.usbObject.ClearQueue();
       StaticData.usbObject.ClearQueue();
     }
-void usListState1_AutoCheckClick(bool check)
+    void usListState1_AutoCheckClick(bool check)
     {
       StartListLoad();
     }
 
     public List<UsItemState> GetListReadDevice()
-  {
+    {
       usListState1.IsReadFalseAll();
       return usListState1.GetListReadDevice();
     }
