@@ -623,8 +623,7 @@ namespace Vektor201
         }
         private BlockExtension GetBlockByParamm(int address, BlockExtension.EnTypeBlockExtension type)
         {
-            var b = new BlockExtension { Address = address, Type = type };
-            return b;
+            return new BlockExtension { Address = address, Type = type };
         }
         public byte[] GetArrayByteBlock(BlockSetting.EnTypeBlock blockType)
         {

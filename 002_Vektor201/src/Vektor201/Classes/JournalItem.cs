@@ -908,9 +908,8 @@ namespace Vektor201
         /// <returns></returns>
         public string GetDisplayTime()
         {
-            string time = (Time.Day.ToString("00") + "." + Time.Month.ToString("00") + "." + Time.Year.ToString("0000") + " " + Time.Hour.ToString("00") + ":" +
-                        Time.Minute.ToString("00") + ":" + Time.Second.ToString("00"));
-            return time;
+            return Time.Day.ToString("00") + "." + Time.Month.ToString("00") + "." + Time.Year.ToString("0000") + " " + Time.Hour.ToString("00") + ":" +
+                   Time.Minute.ToString("00") + ":" + Time.Second.ToString("00");
         }
         /// <summary>
         /// Получить дату и время в виде объекта DateTime
