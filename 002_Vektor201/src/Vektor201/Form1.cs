@@ -485,7 +485,7 @@ namespace Vektor201
         void FSState_StateStartSistem()
         {
             stateFormPusk = new Vektor201.FormIntegrated.FStatePusk();
-                stateFormPusk.ShowDialog();
+            stateFormPusk.ShowDialog();
         }
 
         void FSState_StateFindFault()

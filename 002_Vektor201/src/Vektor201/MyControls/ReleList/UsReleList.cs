@@ -54,9 +54,9 @@ namespace Vektor201.MyControls.ReleList
                 itemBLock.Dock = DockStyle.Top;
                 
 
-                itemBLock.ClickItem += ItemBLock_ClickItem;
-                itemBLock.ClickBlock += ItemBLock_ClickBlock;
-                itemBLock.BlockedPanelZone += ItemBLock_BlockedPanelZone;
+                itemBLock.ClickItem += ItemBlock_ClickItem;
+                itemBLock.ClickBlock += ItemBlock_ClickBlock;
+                itemBLock.BlockedPanelZone += ItemBlock_BlockedPanelZone;
 
                 itemBLock.DrawForm(ListBlocks[i], listChannelDop);
                 Controls.Add(itemBLock);
@@ -72,10 +72,10 @@ namespace Vektor201.MyControls.ReleList
             itemBLockR.Dock = DockStyle.Top;
             
 
-            itemBLockR.ClickItem += ItemBLock_ClickItem;
-            itemBLockR.ClickItemDop += ItemBLock_ClickItemDop;
-            itemBLockR.ClickBlock += ItemBLock_ClickBlock;
-            itemBLockR.BlockedPanelZone += ItemBLock_BlockedPanelZone;
+            itemBLockR.ClickItem += ItemBlock_ClickItem;
+            itemBLockR.ClickItemDop += ItemBlock_ClickItemDop;
+            itemBLockR.ClickBlock += ItemBlock_ClickBlock;
+            itemBLockR.BlockedPanelZone += ItemBlock_BlockedPanelZone;
 
             itemBLockR.DrawForm(blockR, listChannelR);
             Controls.Add(itemBLockR);
@@ -85,7 +85,7 @@ namespace Vektor201.MyControls.ReleList
             ChangeCountItems?.Invoke(ListBlocks.Where(x => x.IsDelete() == false).Count());
         }
 
-        private void ItemBLock_BlockedPanelZone(UsItemReleList sender, bool res)
+        private void ItemBlock_BlockedPanelZone(UsItemReleList sender, bool res)
         {
             BlockedPanelZone?.Invoke(sender, res);
         }
@@ -111,7 +111,7 @@ namespace Vektor201.MyControls.ReleList
             ChangeCountItems?.Invoke(ListBlocks.Where(x => x.IsDelete() == false).Count());
         }
 
-        private void ItemBLock_ClickBlock(UsBlockItemRele sender)
+        private void ItemBlock_ClickBlock(UsBlockItemRele sender)
         {
             foreach (UsBlockItemRele canal in Controls.OfType<UsBlockItemRele>())
             {
@@ -125,7 +125,7 @@ namespace Vektor201.MyControls.ReleList
             ClickBlock?.Invoke(sender);
         }
 
-        private void ItemBLock_ClickItem(UsItemReleList sender)
+        private void ItemBlock_ClickItem(UsItemReleList sender)
         {
             ClickItem?.Invoke(sender);
 
@@ -140,7 +140,7 @@ namespace Vektor201.MyControls.ReleList
             sender.ActivateItem();
         }
 
-        private void ItemBLock_ClickItemDop(UsItemReleDop sender)
+        private void ItemBlock_ClickItemDop(UsItemReleDop sender)
         {
             ClickItemDop?.Invoke(sender);
 
