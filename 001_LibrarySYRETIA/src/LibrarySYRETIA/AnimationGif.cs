@@ -8,39 +8,39 @@ namespace LibrarySYRETIA
 {
     public class AnimationGif : UserControl
     {
-      
+
         Image gifImage;
 
         public bool Reverse { get; set; }
-      
 
-        FrameDimension dimension;                       
-        int frameCount;                                       
+
+        FrameDimension dimension;
+        int frameCount;
         int currentFrame = -1;
 
         public int StepGif { get; set; } = 1;
-                                                   
+
         public int FrameRate { get; set; } = 100;
 
-        System.Threading.Timer timer;                                          
+        System.Threading.Timer timer;
         void CallBackTimer(object stateInfo)
         {
             if (!IsHandleCreated || IsDisposed)
                 return;
-           
+
             if (gifImage != null)
             {
-                
+
                 BeginInvoke(new Action(() => GetNextFrame().Dispose()));
 
-               panel.Invalidate();
+                panel.Invalidate();
             }
         }
 
         GraphPanel panel;
 
         public AnimationGif(Image image)
-        { 
+        {
             gifImage = image;
             LoadProcedures();
         }
@@ -116,7 +116,7 @@ namespace LibrarySYRETIA
             return GetFrame(currentFrame);
         }
 
-     
+
         Image GetFrame(int index)
         {
             Image img;

@@ -9,7 +9,7 @@ namespace LibrarySYRETIA.Classes
         /// </summary>
         public static long TimeInterval(DateTime start)
         {
-            return (long)(DateTime.Now - start).TotalMilliseconds;           
+            return (long)(DateTime.Now - start).TotalMilliseconds;
         }
     }
 }

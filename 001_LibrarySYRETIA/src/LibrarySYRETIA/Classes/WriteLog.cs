@@ -7,7 +7,7 @@ namespace LibrarySYRETIA.Classes
 
         public static bool IsLogging = false;
 
-        static System.IO.StreamWriter stream;   
+        static System.IO.StreamWriter stream;
         public static bool IsOpenFile { get { return stream != null; } }
 
         public static void CreateStream(string path)

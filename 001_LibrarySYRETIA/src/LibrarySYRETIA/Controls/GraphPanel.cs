@@ -24,10 +24,10 @@ namespace LibrarySYRETIA.Controls
             base.Dispose(disposing);
         }
 
-      
+
         private System.ComponentModel.IContainer components = null;
 
-       
+
         private void InitializeComponent()
         {
             this.SuspendLayout();
